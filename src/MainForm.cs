@@ -1575,7 +1575,7 @@ namespace UsbCrypt
             catch
             {
             }
-            if (imageFolder != desktop + "\\" && Directory.Exists(imageFolder))
+            if (imageFolder != Path.GetFullPath(desktop + "\\") && Directory.Exists(imageFolder))
             {
                 new TreeNode(imageFolder);
                 tV1.Nodes.Add(imageFolder);
@@ -2153,13 +2153,13 @@ namespace UsbCrypt
             {
                 baseFolder = baseFolder.TrimEnd('\\');
             }
-            string[] parts = baseFolder.Split('\\');
+            string[] parts = baseFolder.Split('\\', '/');
             string folderName = parts[parts.Length - 1];
             if (folderName.EndsWith(":"))
             {
                 folderName = folderName.TrimEnd(':');
             }
-            string relative = sourceDir.Replace(baseFolder, string.Empty);
+            string relative = sourceDir.Replace(Path.GetFullPath(baseFolder), string.Empty);
             if (!relative.EndsWith("\\"))
             {
                 relative += "\\";
@@ -3754,6 +3754,7 @@ namespace UsbCrypt
                 string selectedPath = e.Node.FullPath;
                 selectedPath = selectedPath.Replace("My Computer", "");
                 selectedPath = selectedPath.Replace("\\\\", "\\");
+                selectedPath = selectedPath.Replace("/\\", "/");
                 if (selectedPath.StartsWith("\\"))
                 {
                     selectedPath = selectedPath.Substring(1, selectedPath.Length - 1);
@@ -3789,13 +3790,13 @@ namespace UsbCrypt
         protected string StripMyComputerPrefix(string nodePath)
         {
             string result = "";
-            result = nodePath.Replace("My Computer\\", "");
+            result = nodePath.Replace("My Computer\\", "").Replace("\\\\", "\\").Replace("/\\", "/");
             return result;
         }
 
         protected string GetLastPathSegment(string fullPath)
         {
-            string[] parts = fullPath.Split('\\');
+            string[] parts = fullPath.Split('\\', '/');
             int count = parts.Length;
             return parts[count - 1];
         }
@@ -4003,6 +4004,7 @@ namespace UsbCrypt
         {
             SettingsForm settings = new SettingsForm(this, UserId, Password);
             settings.ShowDialog();
+            Enabled = true;     //Monoでは自分を破棄したダイアログの後も無効のままになる
         }
 
         private void TSButTermination_Click(object sender, EventArgs e)
@@ -4152,7 +4154,7 @@ namespace UsbCrypt
             int minIndex = 0;
             for (int i = 0; i < dropPathl.Count; i++)
             {
-                string[] parts = dropPathl[i].Split('\\');
+                string[] parts = dropPathl[i].Split('\\', '/');
                 if (parts.Length < minDepth)
                 {
                     minDepth = parts.Length;
@@ -4162,7 +4164,7 @@ namespace UsbCrypt
             string baseFolder = Path.GetDirectoryName(dropPathl[minIndex]);
             if (onlyFolders && baseFolder.IndexOf("デスクトップ") < 0)
             {
-                string[] parts = baseFolder.Split('\\');
+                string[] parts = baseFolder.Split('\\', '/');
                 string[] parentParts = new string[parts.Length - 1];
                 for (int i = 0; i < parts.Length - 1; i++)
                 {

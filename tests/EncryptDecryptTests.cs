@@ -1,0 +1,39 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace UsbCrypt.Tests
+{
+    public class EncryptDecryptTests
+    {
+        [Fact]
+        public void ImageModeEncryptsIntoDesktopCopyAndDecryptsBack()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string folder = h.MakeFolder("docs", "a.txt", "sub/c.txt");
+                File.WriteAllText(Path.Combine(folder, "big.txt"), string.Concat(Enumerable.Repeat("lorem ipsum ", 3000)));
+                h.Load(folder);
+                Harness.Click(h.Main, "TSButEncrypt");
+
+                string image = Path.Combine(h.Desktop, "cpt-docs");
+                string[] encrypted = Harness.Files(image);
+                Assert.Equal(3, encrypted.Length);
+                Assert.Single(encrypted, f => f.EndsWith(".crpp"));
+                Assert.Equal(2, encrypted.Count(f => f.EndsWith(".crpn")));
+                Assert.Single(encrypted, f => f.StartsWith("sub/"));
+                Assert.DoesNotContain(encrypted, f => f.Contains("a.txt") || f.Contains("big"));
+                Assert.Equal(3, Harness.Files(folder).Length);
+
+                Harness.Click(h.Main, "TSButDecrypt");
+                Assert.Equal(Harness.Files(folder), Harness.Files(image));
+                foreach (string file in Harness.Files(folder))
+                {
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(folder, file)), File.ReadAllBytes(Path.Combine(image, file)));
+                }
+                Assert.Empty(h.Messages);
+            }
+        }
+    }
+}
