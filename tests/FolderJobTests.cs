@@ -1,0 +1,113 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace UsbCrypt.Tests
+{
+    public class FolderJobTests
+    {
+        private static void Check(Harness h, params string[] fileNames)
+        {
+            foreach (TreeNode node in ((TreeView)Harness.Get(h.Main, "Trv1")).Nodes[0].Nodes)
+            {
+                if (fileNames.Contains(node.Text))
+                {
+                    node.Checked = true;
+                }
+            }
+        }
+
+        [Fact]
+        public void InPlaceWithPlainNamesAndTripleDes()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                Harness.Click(h.Main, "TSMimage");
+                Harness.Click(h.Main, "ファイル名を暗号化しないToolStripMenuItem");
+                SettingsForm settings = new SettingsForm(h.Main, h.Id, h.Password);
+                settings.Show();
+                ((RadioButton)Harness.Get(settings, "radioTripleDes")).Checked = true;
+                Harness.Click(settings, "butApply");
+                settings.Dispose();
+                string folder = h.MakeFolder("plain", "a.txt", "b.txt");
+                byte[] original = File.ReadAllBytes(Path.Combine(folder, "a.txt"));
+                h.Load(folder);
+
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.Equal(new[] { "a.txt.crrn", "b.txt.crrn" }, Harness.Files(folder));
+                byte[] encrypted = File.ReadAllBytes(Path.Combine(folder, "a.txt.crrn"));
+                Assert.Equal(original, MainForm.DecryptBytes(ref encrypted, h.Password));
+
+                Harness.Click(h.Main, "TSButDecrypt");
+                Assert.Equal(new[] { "a.txt", "b.txt" }, Harness.Files(folder));
+                Assert.Equal(original, File.ReadAllBytes(Path.Combine(folder, "a.txt")));
+            }
+        }
+
+        [Fact]
+        public void ExcludedExtensionsAndCheckedModes()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                h.Setting("nocrpt", "log");
+                h.Setting("noexpand", "txt");
+                string folder = h.MakeFolder("modes", "a.txt", "b.txt", "c.dat", "skip.log");
+                File.WriteAllText(Path.Combine(folder, "big.txt"), new string('z', 30000));
+                Harness.Click(h.Main, "TSMimage");
+                Harness.Click(h.Main, "ファイル名を暗号化しないToolStripMenuItem");
+
+                Harness.Click(h.Main, "TSdoCrypt");
+                h.Load(folder);
+                Check(h, "a.txt");
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.Equal(new[] { "a.txt.crrn", "b.txt", "big.txt", "c.dat", "skip.log" }, Harness.Files(folder));
+
+                Harness.Click(h.Main, "TSnotCrypt");
+                Assert.False(((ToolStripMenuItem)Harness.Get(h.Main, "TSdoCrypt")).Checked);
+                h.Load(folder);
+                Check(h, "b.txt");
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.Equal(new[] { "a.txt.crrn", "b.txt", "big.txt.crrn", "c.dat.crrn", "skip.log" }, Harness.Files(folder));
+            }
+        }
+
+        [Fact]
+        public void CheckedFilesAreWipedOrDeleted()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string folder = h.MakeFolder("remove", "a.txt", "b.txt", "c.txt");
+                h.Load(folder);
+                Check(h, "a.txt");
+                h.Answer = DialogResult.OK;
+                Harness.Click(h.Main, "toolStripMenuItem2");
+                Assert.Equal("ファイルを復活出来ない様に、完全に消去しますか？\r\n", h.Messages.Single());
+                Assert.Equal(new[] { "b.txt", "c.txt" }, Harness.Files(folder));
+
+                Check(h, "b.txt");
+                Harness.Click(h.Main, "chekkuToolStripMenuItem");
+                Assert.Equal(new[] { "c.txt" }, Harness.Files(folder));
+            }
+        }
+
+        [Fact]
+        public void FilesBecomeReadOnlyAndWritable()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string folder = h.MakeFolder("attributes", "a.txt", "sub/b.txt");
+                h.Load(folder);
+                Harness.Click(h.Main, "読み取り専用にするToolStripMenuItem");
+                Assert.All(Harness.Files(folder), f => Assert.True(new FileInfo(Path.Combine(folder, f)).IsReadOnly));
+
+                Harness.Click(h.Main, "書き込み可にするToolStripMenuItem1");
+                Assert.All(Harness.Files(folder), f => Assert.False(new FileInfo(Path.Combine(folder, f)).IsReadOnly));
+            }
+        }
+    }
+}
