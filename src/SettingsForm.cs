@@ -855,7 +855,15 @@ namespace UsbCrypt
                 if (cancelRequested == true) { break; }
                 progressWipe.Value += 1;
                 Application.DoEvents();
-                fs.Write(fillBuffer, 0, Math.Min(wb, nbyte));
+                try
+                {
+                    fs.Write(fillBuffer, 0, Math.Min(wb, nbyte));
+                }
+                catch (IOException)
+                {
+                    //空き領域が一杯になった
+                    break;
+                }
                 i += wb;
                 nbyte -= wb;
             }
