@@ -27,6 +27,19 @@ namespace UsbCrypt.Tests
         }
 
         [Fact]
+        public void MainWindowIsUsableAfterTheSettingsDialogClosesItself()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                h.Main.BeginInvoke((MethodInvoker)delegate { Harness.Click(Application.OpenForms.OfType<SettingsForm>().Single(), "butGeneralClose"); });
+                Harness.Click(h.Main, "設定表示SToolStripMenuItem");
+                Assert.Empty(Application.OpenForms.OfType<SettingsForm>());
+                Assert.True(h.Main.Enabled);
+            }
+        }
+
+        [Fact]
         public void OptionMenuTogglesPersistForTheUser()
         {
             string[] items = { "TSMUnEnc", "タスクトレイに入れるToolStripMenuItem", "ファイル名を暗号化しないToolStripMenuItem", "長いファイル名は暗号化しないToolStripMenuItem", "TSnotCrypt", "TSMimage" };
