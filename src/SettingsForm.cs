@@ -1771,7 +1771,7 @@ namespace UsbCrypt
             lblNonUse.ForeColor = System.Drawing.Color.Black;
             lblNonUse.Location = new System.Drawing.Point(180, 184);
             lblNonUse.Name = "lblNonUse";
-            lblNonUse.Size = new System.Drawing.Size(109, 12);
+            lblNonUse.Size = new System.Drawing.Size(109, 16);
             lblNonUse.TabIndex = 7;
             lblNonUse.Text = "0";
             lblNonUse.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1784,7 +1784,7 @@ namespace UsbCrypt
             lblAveByte.ForeColor = System.Drawing.Color.Black;
             lblAveByte.Location = new System.Drawing.Point(180, 161);
             lblAveByte.Name = "lblAveByte";
-            lblAveByte.Size = new System.Drawing.Size(109, 12);
+            lblAveByte.Size = new System.Drawing.Size(109, 16);
             lblAveByte.TabIndex = 6;
             lblAveByte.Text = "0";
             lblAveByte.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1796,7 +1796,7 @@ namespace UsbCrypt
             lblAllByte.ForeColor = System.Drawing.Color.Black;
             lblAllByte.Location = new System.Drawing.Point(180, 134);
             lblAllByte.Name = "lblAllByte";
-            lblAllByte.Size = new System.Drawing.Size(109, 12);
+            lblAllByte.Size = new System.Drawing.Size(109, 16);
             lblAllByte.TabIndex = 5;
             lblAllByte.Text = "0";
             lblAllByte.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
