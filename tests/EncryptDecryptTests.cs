@@ -35,5 +35,32 @@ namespace UsbCrypt.Tests
                 Assert.Empty(h.Messages);
             }
         }
+
+        [Fact]
+        public void RepeatedRunsNeverOverwriteEarlierResults()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string folder = h.MakeFolder("again", "a.txt");
+                string original = File.ReadAllText(Path.Combine(folder, "a.txt"));
+                h.Load(folder);
+                Harness.Click(h.Main, "TSButEncrypt");
+                h.Load(folder);
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.Single(Harness.Files(Path.Combine(h.Desktop, "cpt-again")));
+                Assert.Single(Harness.Files(Path.Combine(h.Desktop, "cpt-again-1")));
+
+                Harness.Click(h.Main, "TSMimage");
+                h.Load(folder);
+                Harness.Click(h.Main, "TSButEncrypt");
+                File.WriteAllText(Path.Combine(folder, "a.txt"), "newer");
+                h.Load(folder);
+                Harness.Click(h.Main, "TSButDecrypt");
+                Assert.Equal(new[] { "a-1.txt", "a.txt" }, Harness.Files(folder));
+                Assert.Equal("newer", File.ReadAllText(Path.Combine(folder, "a.txt")));
+                Assert.Equal(original, File.ReadAllText(Path.Combine(folder, "a-1.txt")));
+            }
+        }
     }
 }

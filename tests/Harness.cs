@@ -131,7 +131,7 @@ namespace UsbCrypt.Tests
 
         public static string[] Files(string folder)
         {
-            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(f => f.Substring(folder.Length + 1)).OrderBy(f => f).ToArray();
+            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(f => f.Substring(folder.Length + 1)).OrderBy(f => f, StringComparer.Ordinal).ToArray();
         }
 
         public void Dispose()
