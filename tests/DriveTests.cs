@@ -36,6 +36,7 @@ namespace UsbCrypt.Tests
                 {
                     WaitFor(() => FindDrive(h, usb.MountPoint) != null);
                     Assert.Equal(5, FindDrive(h, usb.MountPoint).ImageIndex);
+                    Assert.Equal(6, FindDrive(h, "/").ImageIndex);
                     Assert.True(((ToolStripStatusLabel)Harness.Get(h.Main, "lblUSB")).Enabled);
                     Assert.Equal(usb.MountPoint, h.Main.BaseDrivePath);
 

@@ -81,7 +81,6 @@ namespace System.Management
                         return DriveType();
                     case "Caption":
                     case "Name":
-                    case "DeviceID":
                         return deviceId;
                 }
                 throw new ArgumentException("Not found", "propertyName");
