@@ -109,5 +109,60 @@ namespace UsbCrypt.Tests
                 Assert.All(Harness.Files(folder), f => Assert.False(new FileInfo(Path.Combine(folder, f)).IsReadOnly));
             }
         }
+
+        private static TreeNode EncryptInPlace(Harness h, string folder)
+        {
+            Harness.Click(h.Main, "TSMimage");
+            h.Load(folder);
+            Harness.Click(h.Main, "TSButEncrypt");
+            h.Load(folder);
+            return ((TreeView)Harness.Get(h.Main, "Trv1")).Nodes[0].Nodes.Cast<TreeNode>().Single();
+        }
+
+        [Fact]
+        public void HoverShowsTheDecryptedNameAndTheWatcherListsAFileCreatedOutside()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string folder = h.MakeFolder("watched", "a.txt");
+                TreeView files = (TreeView)Harness.Get(h.Main, "Trv1");
+                TreeNode encrypted = EncryptInPlace(h, folder);
+                Assert.EndsWith(".crpn", encrypted.Text);
+                Harness.Call(files, "OnNodeMouseHover", new TreeNodeMouseHoverEventArgs(encrypted));
+                Label name = (Label)Harness.Get(h.Main, "lblname");
+                Assert.Equal("a.txt", name.Text);
+                Assert.True(name.Visible);
+
+                Harness.Pump();
+                Harness.Pump();     //timer2 holds the watcher back for 500 ms after each load
+                File.WriteAllText(Path.Combine(folder, "new.txt"), "from outside");
+                for (int i = 0; i < 20 && files.Nodes[0].Nodes.Count < 2; i++)
+                {
+                    Harness.Pump();
+                }
+                Assert.Contains(files.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "new.txt");
+            }
+        }
+
+        [Fact]
+        public void OpeningAnEncryptedFileTriesItsApplicationAndEncryptsItAgain()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string folder = h.MakeFolder("open", "a.txt");
+                string original = File.ReadAllText(Path.Combine(folder, "a.txt"));
+                ((TreeView)Harness.Get(h.Main, "Trv1")).SelectedNode = EncryptInPlace(h, folder);
+                h.Messages.Clear();
+
+                Harness.Click(h.Main, "アプリケーションでファイルを開くToolStripMenuItem");
+                Assert.Equal("このファイルはアプリケーションを関連付けられていません。", h.Messages.Single());
+                Assert.Single(Harness.Files(folder), f => f.EndsWith(".crpn"));
+                Harness.Click(h.Main, "TSButDecrypt");
+                Assert.Equal(new[] { "a.txt" }, Harness.Files(folder));
+                Assert.Equal(original, File.ReadAllText(Path.Combine(folder, "a.txt")));
+            }
+        }
     }
 }

@@ -21,6 +21,7 @@ namespace UsbCrypt.Tests
         public readonly string Desktop;
         public readonly List<string> Messages = new List<string>();
         public DialogResult Answer = DialogResult.Yes;
+        public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();     //taken in turn before Answer
         public MainForm Main;
         private List<Form> hosts = new List<Form>();
         private Timer answerer = new Timer();
@@ -36,7 +37,7 @@ namespace UsbCrypt.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Messages.Add((string)Get(form, "msgbox_text"));
-                    form.DialogResult = Answer;
+                    form.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : Answer;
                 }
             };
             answerer.Start();
