@@ -1836,7 +1836,7 @@ namespace UsbCrypt
                         root.BackColor = System.Drawing.Color.PowderBlue;
                     }
                 }
-                else if ((folder + "\\").IndexOf(imageFolder) > -1)
+                else if ((folder + "\\").Replace('/', '\\').IndexOf(imageFolder.Replace('/', '\\')) > -1)
                 {
                     root.BackColor = System.Drawing.Color.PowderBlue;
                 }
@@ -3257,7 +3257,7 @@ namespace UsbCrypt
             string settingsPath = GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
             imagepath = string.Empty;
             string imageFolder = SettingsForm.ReadSetting(settingsPath, "imagefolder", Password);
-            if ((txtFolderPath.Text + "\\").IndexOf(imageFolder) >= 0 && imageFolder != GetDesktopPath() || txtFolderPath.Text.IndexOf("cpt-") >= 0)
+            if ((txtFolderPath.Text + "\\").Replace('/', '\\').IndexOf(imageFolder.Replace('/', '\\')) >= 0 && imageFolder != GetDesktopPath() || txtFolderPath.Text.IndexOf("cpt-") >= 0)
             {
                 TSMimage.Checked = false;
             }

@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace UsbCrypt.Tests
@@ -60,6 +62,36 @@ namespace UsbCrypt.Tests
                 Assert.Equal(new[] { "a-1.txt", "a.txt" }, Harness.Files(folder));
                 Assert.Equal("newer", File.ReadAllText(Path.Combine(folder, "a.txt")));
                 Assert.Equal(original, File.ReadAllText(Path.Combine(folder, "a-1.txt")));
+            }
+        }
+
+        [Fact]
+        public void FolderInsideACustomImageFolderIsEncryptedInPlace()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Start();
+                string images = Path.Combine(h.Root, "imgs");
+                Directory.CreateDirectory(images);
+                SettingsForm settings = new SettingsForm(h.Main, h.Id, h.Password);
+                settings.Show();
+                ((TabControl)Harness.Get(settings, "tabControl")).SelectedTab = (TabPage)Harness.Get(settings, "tabImageFolder");
+                ((TextBox)Harness.Get(settings, "txtImage")).Text = images;
+                Harness.Click(settings, "butImageSave");
+                settings.Dispose();
+                h.Load(h.MakeFolder("docs1", "a.txt", "b.txt"));
+                Harness.Click(h.Main, "TSButEncrypt");
+                string copy = Path.Combine(images, "docs1");
+                h.Load(copy);
+                Harness.Click(h.Main, "TSButDecrypt");
+                Assert.Equal(new[] { "a.txt", "b.txt" }, Harness.Files(copy));
+
+                h.Load(copy);
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.Equal(new[] { copy }, Directory.GetDirectories(images));
+                Assert.All(Harness.Files(copy), f => Assert.EndsWith(".crpn", f));
+                h.Load(copy);
+                Assert.Equal(Color.PowderBlue, ((TreeView)Harness.Get(h.Main, "Trv1")).Nodes[0].BackColor);
             }
         }
     }
