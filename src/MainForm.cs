@@ -3674,6 +3674,10 @@ namespace UsbCrypt
             {
                 string encrypted = File.ReadAllText(filePath);
                 content = DecryptTextRijndael(encrypted, password);
+                if (content == string.Empty)
+                {
+                    return string.Empty;
+                }
                 int start = content.IndexOf(startTag);
                 int end = 0;
                 if (start >= 0)
@@ -3684,7 +3688,7 @@ namespace UsbCrypt
                 {
                     string oldValue = content.Substring(start + startTag.Length, end - (start + startTag.Length));
                     string replaced = content.Replace(startTag + oldValue + endTag, startTag + value + endTag);
-                    string result = EncryptText(replaced, password);
+                    string result = EncryptTextRijndael(replaced, password);
                     if (result != string.Empty)
                     {
                         File.WriteAllText(filePath, result);
@@ -3702,7 +3706,7 @@ namespace UsbCrypt
             {
                 newContent = startTag + value + endTag;
             }
-            string encryptedContent = EncryptText(newContent, password);
+            string encryptedContent = EncryptTextRijndael(newContent, password);
             File.WriteAllText(filePath, encryptedContent);
             return filePath;
         }

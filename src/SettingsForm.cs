@@ -235,6 +235,9 @@ namespace UsbCrypt
                 String d = System.IO.File.ReadAllText(f);
                 //※暗号化されたの文章を復号して先ほどのStringに格納しなおす
                 t= DecryptRijndael(d,ps);
+                if (t == String.Empty) {
+                    return String.Empty;
+                }
                 //細かい追加、編集部分のスクリプト処理。XMLタグの探し方が汚い
                 String openTag = "<" + s + ">";
                 String closeTag = "</" + s + ">";
@@ -619,6 +622,7 @@ namespace UsbCrypt
             }
             else {
                 Dispose();
+                return;
             }
             //自動化フォルダの内容を設定ファイルに反映させる
             String s = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
@@ -766,6 +770,10 @@ namespace UsbCrypt
                     //ドライブの文字を表示させる処理
                     //入った文字から空き容量を調べてそれぞれの文字列に代入
                     string[] ss = mo.Path.ToString().Split('=');
+                    if (!new System.IO.DriveInfo(ss[1].Replace("\"", "")).IsReady)
+                    {
+                        continue;
+                    }
                     this.txtUsbFolder.Text = ss[1].Replace("\"", "");
                     System.IO.DriveInfo di = new System.IO.DriveInfo(ss[1].Replace("\"", ""));
                     this.lblAveByte.Text = di.AvailableFreeSpace.ToString();

@@ -16,7 +16,7 @@ namespace UsbCrypt.Tests
     public sealed class Harness : IDisposable
     {
         public readonly string Id = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        public readonly string Password = "pw-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        public readonly string Password = "pw-harness";
         public readonly string Root = Path.Combine(Path.GetTempPath(), "usbcrypt-" + Guid.NewGuid().ToString("N"));
         public readonly string Desktop;
         public readonly List<string> Messages = new List<string>();

@@ -23,6 +23,14 @@ namespace UsbCrypt.Tests
                 Assert.DoesNotContain(folders.Nodes.Cast<TreeNode>(), n => n.Text == h.Desktop);
                 Assert.Equal(string.Empty, SettingsForm.ReadSetting(h.SettingsFile, "checDeskTop", "wrong"));
                 Assert.StartsWith("ファイルが復号出来ません", h.Messages.Single());
+
+                //a write under the wrong password leaves the file as it was
+                SettingsForm.WriteSetting(h.SettingsFile, "nocrpt", "txt", "wrong");
+                MainForm.WriteSettingValue(h.SettingsFile, "nocrpt", "txt", "wrong");
+                Assert.Equal(false.ToString(), SettingsForm.ReadSetting(h.SettingsFile, "checDeskTop", h.Password));
+                MainForm.WriteSettingValue(h.SettingsFile, "checkMyDocumen", false.ToString(), h.Password);
+                Assert.Equal(false.ToString(), MainForm.ReadSettingValue(h.SettingsFile, "checkMyDocumen", h.Password));
+                Assert.Equal(false.ToString(), SettingsForm.ReadSetting(h.SettingsFile, "checDeskTop", h.Password));
             }
         }
 
