@@ -2408,7 +2408,7 @@ namespace UsbCrypt
                 {
                     string destPath = filePath.Replace(".cppp", "");
                     File.Move(filePath, destPath);
-                    return filePath;
+                    return destPath;
                 }
                 return string.Empty;
             }
@@ -3079,6 +3079,8 @@ namespace UsbCrypt
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
+                            outStream.Close();
+                            deflate.Close();
                             return string.Empty;
                         }
                         ProgressView.uq();
@@ -3306,6 +3308,7 @@ namespace UsbCrypt
             if (loadedFolder != path)
             {
                 MessageBox.Show("もう一度フォルダーを選択して下さい。", "フォルダー選択");
+                TSMimage.Checked = imageMode;
                 return;
             }
             string noCrypt = SettingsForm.ReadSetting(settingsPath, "nocrpt", Password);
@@ -3399,6 +3402,7 @@ namespace UsbCrypt
                 {
                     if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
+                        TSMimage.Checked = imageMode;
                         return;
                     }
                     ProgressView.uq();
@@ -3807,9 +3811,13 @@ namespace UsbCrypt
 
         private void Trv1_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            if (e.Node.ImageIndex == 1)
+            if (e.Node.ImageIndex == 1 && e.Node.Checked)
             {
                 delPath.Add(e.Node.FullPath);
+            }
+            else if (e.Node.ImageIndex == 1)
+            {
+                delPath.Remove(e.Node.FullPath);
             }
             string nodePath = e.Node.FullPath;
             for (int i = 0; i < strPathl.Count; i++)
@@ -3839,6 +3847,7 @@ namespace UsbCrypt
                 return;
             }
             ExitApplication();
+            e.Cancel = true;
         }
 
         private void HideToTray()
@@ -3920,7 +3929,7 @@ namespace UsbCrypt
                     {
                         string ext = Path.GetExtension(strPathl[j]);
                         string fileName = Path.GetFileName(strPathl[j]).ToLower();
-                        if (ext != ".crpn" && ext != ".crpp" && !checkPathl[j] && fileName != "usbcrypt.exe")
+                        if (ext != ".crpn" && ext != ".crpp" && ext != ".crrp" && ext != ".crrn" && !checkPathl[j] && fileName != "usbcrypt.exe")
                         {
                             listBox1.Items.Insert(0, "暗号化されていないファイルが有ります。");
                             listBox1.Items.Insert(1, strPathl[j]);
@@ -3981,6 +3990,9 @@ namespace UsbCrypt
             }
             if (unencryptedFound && MessageBox.Show("暗号化されていないファイルが見つかりました。このまま終了してよろしいでしょうか？", "終了確認", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
+                TSdoCrypt.Checked = doCrypt;
+                TSnotCrypt.Checked = notCrypt;
+                isClosing = false;
                 Cursor.Current = Cursors.Default;
                 return;
             }
@@ -4154,6 +4166,12 @@ namespace UsbCrypt
                     onlyFolders = false;
                 }
             }
+            if (dropPathl.Count == 0)
+            {
+                Cursor.Current = Cursors.Default;
+                isDropProcessing = false;
+                return;
+            }
             int minDepth = 1000;
             int minIndex = 0;
             for (int i = 0; i < dropPathl.Count; i++)
@@ -4178,9 +4196,11 @@ namespace UsbCrypt
             }
             Application.DoEvents();
             strPathl.Clear();
+            checkPathl.Clear();
             for (int i = 0; i < dropPathl.Count; i++)
             {
                 strPathl.Add(dropPathl[i]);
+                checkPathl.Add(false);
             }
             txtFolderPath.Text = baseFolder;
             loadedFolder = baseFolder;
@@ -4272,7 +4292,7 @@ namespace UsbCrypt
         {
             int value;
             uint sum = 0u;
-            FileStream fs = new FileStream(filePath, FileMode.Open);
+            FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             while ((value = fs.ReadByte()) != -1)
             {
                 sum += (uint)value;

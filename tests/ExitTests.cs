@@ -40,6 +40,18 @@ namespace UsbCrypt.Tests
                 Assert.Equal(new[] { "plain.txt" }, Harness.Files(registered));
                 Assert.False(h.Main.IsDisposed);
 
+                //closing the window (not to the tray) asks the same, and Cancel keeps it open and image mode working
+                Harness.Click(h.Main, "タスクトレイに入れるToolStripMenuItem");
+                h.Answers.Enqueue(DialogResult.No);
+                h.Answers.Enqueue(DialogResult.Cancel);
+                h.Main.Close();
+                Assert.False(h.Main.IsDisposed);
+                Harness.Click(h.Main, "TSMimage");
+                string later = h.MakeFolder("later", "c.txt");
+                h.Load(later);
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.Equal(new[] { "c.txt" }, Harness.Files(later));
+
                 h.Restart();
                 Assert.Equal(new[] { "a.txt" }, Harness.Files(auto));
                 Assert.Equal(original, File.ReadAllText(Path.Combine(auto, "a.txt")));

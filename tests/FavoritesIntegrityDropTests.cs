@@ -67,12 +67,23 @@ namespace UsbCrypt.Tests
                 Drop(h, image);
                 Assert.Equal(Harness.Files(folder), Harness.Files(image));
                 Assert.Equal(File.ReadAllText(Path.Combine(folder, "sub/b.txt")), File.ReadAllText(Path.Combine(image, "sub/b.txt")));
+
+                //an empty folder is passed over; loose files are encrypted with the unchecked-only option on
+                h.Messages.Clear();
+                string empty = h.MakeFolder("empty");
+                Directory.CreateDirectory(empty);
+                Drop(h, empty);
+                Harness.Click(h.Main, "TSnotCrypt");
+                string loose = h.MakeFolder("loose", "c.txt", "d.txt");
+                Drop(h, Path.Combine(loose, "c.txt"), Path.Combine(loose, "d.txt"));
+                Assert.Empty(h.Messages);
+                Assert.Equal(2, Harness.Files(Path.Combine(h.Desktop, "cpt-loose")).Count(f => f.EndsWith(".crpn")));
             }
         }
 
-        private static void Drop(Harness h, string path)
+        private static void Drop(Harness h, params string[] paths)
         {
-            DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+            DataObject data = new DataObject(DataFormats.FileDrop, paths);
             Harness.Call(h.Main, "Trv1_DragDrop", h.Main, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
         }
     }

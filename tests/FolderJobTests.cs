@@ -81,12 +81,15 @@ namespace UsbCrypt.Tests
             {
                 h.Start();
                 string folder = h.MakeFolder("remove", "a.txt", "b.txt", "c.txt");
+                Directory.CreateDirectory(Path.Combine(folder, "keep"));
                 h.Load(folder);
-                Check(h, "a.txt");
+                Check(h, "a.txt", "keep");
+                ((TreeView)Harness.Get(h.Main, "Trv1")).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "keep").Checked = false;
                 h.Answer = DialogResult.OK;
                 Harness.Click(h.Main, "toolStripMenuItem2");
                 Assert.Equal("ファイルを復活出来ない様に、完全に消去しますか？\r\n", h.Messages.Single());
                 Assert.Equal(new[] { "b.txt", "c.txt" }, Harness.Files(folder));
+                Assert.True(Directory.Exists(Path.Combine(folder, "keep")));
 
                 Check(h, "b.txt");
                 Harness.Click(h.Main, "chekkuToolStripMenuItem");

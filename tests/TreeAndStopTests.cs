@@ -45,6 +45,12 @@ namespace UsbCrypt.Tests
                 Assert.Equal("処理をストップしますか？", h.Messages.Single());
                 Assert.False(Directory.Exists(Path.Combine(h.Desktop, "cpt-stop")));
                 Assert.Equal(new[] { "a.txt", "b.txt", "c.txt" }, Harness.Files(folder));
+
+                //a stopped run in a folder that image mode skips leaves image mode on
+                h.Load(h.MakeFolder("cpt-stop", "a.txt"));
+                h.Main.BeginInvoke((MethodInvoker)delegate { Harness.Click(h.Main, "TSButTermination"); });
+                Harness.Click(h.Main, "TSButEncrypt");
+                Assert.True(((ToolStripMenuItem)Harness.Get(h.Main, "TSMimage")).Checked);
             }
         }
     }
