@@ -50,10 +50,10 @@ namespace UsbCrypt
                 }
             }
             LaunchOptions options = new LaunchOptions();
-            options.ut = txtUserId.Text;
-            options.uu = txtPassword.Text;
-            options.uw = txtHint.Text;
-            options.uv = paths;
+            options.UserId = txtUserId.Text;
+            options.Password = txtPassword.Text;
+            options.Hint = txtHint.Text;
+            options.Paths = paths;
             Hide();
             new MainForm(this, options).Show();
         }

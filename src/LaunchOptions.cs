@@ -5,9 +5,9 @@ namespace UsbCrypt
     //サインイン画面からメイン画面に渡す起動情報
     public class LaunchOptions
     {
-        public string ut = string.Empty;                    //ID
-        public string uu = string.Empty;                    //パスワード
-        public string uw = string.Empty;                    //ヒント
-        public List<string> uv = new List<string>();        //コマンドラインのファイル・フォルダ
+        public string UserId = string.Empty;
+        public string Password = string.Empty;
+        public string Hint = string.Empty;
+        public List<string> Paths = new List<string>();     //コマンドラインのファイル・フォルダ
     }
 }

@@ -1270,9 +1270,9 @@ namespace UsbCrypt
         {
             Launch = options;
             this.host = host;
-            UserId = Launch.ut;
-            Password = Launch.uu;
-            UserHint = Launch.uw;
+            UserId = Launch.UserId;
+            Password = Launch.Password;
+            UserHint = Launch.Hint;
             Application.DoEvents();
             InitializeComponent();
             this.Height = 458;
@@ -2269,7 +2269,7 @@ namespace UsbCrypt
                     if (!excluded)
                     {
                         STSLSyori.Text = "圧縮";
-                        ProgressView.un("圧縮");
+                        ProgressView.SetStep("圧縮");
                         Cursor.Current = Cursors.WaitCursor;
                         compressedPath = CompressFile(filePath, destDir);
                         Cursor.Current = Cursors.Default;
@@ -2306,7 +2306,7 @@ namespace UsbCrypt
                 STSLSyori.Text = "暗号化";
                 string fileName = Path.GetFileName(filePath);
                 string encryptedName = string.Empty;
-                ProgressView.un("暗号化");
+                ProgressView.SetStep("暗号化");
                 if (CryptTypeSetting == false.ToString())
                 {
                     encryptedName = EncryptTextRijndael(fileName, password);
@@ -2516,7 +2516,7 @@ namespace UsbCrypt
                         }
                     }
                 }
-                ProgressView.un("復号化");
+                ProgressView.SetStep("復号化");
                 string result = string.Empty;
                 if (CryptTypeSetting == false.ToString())
                 {
@@ -2534,7 +2534,7 @@ namespace UsbCrypt
                 if (compressed)
                 {
                     STSLSyori.Text = "解凍";
-                    ProgressView.un("解凍");
+                    ProgressView.SetStep("解凍");
                     string decompressed = DecompressFile(destPath);
                     if (decompressed == string.Empty)
                     {
@@ -2629,7 +2629,7 @@ namespace UsbCrypt
             ICryptoTransform encryptor = rijndael.CreateEncryptor(key, iv);
             FileInfo info = new FileInfo(sourcePath);
             TSPBar.Maximum = (int)info.Length / 10240;
-            ProgressView.uj((int)info.Length / 10240);
+            ProgressView.SetBlockCount((int)info.Length / 10240);
             int block = 0;
             try
             {
@@ -2649,7 +2649,7 @@ namespace UsbCrypt
                     if (block < TSPBar.Maximum && block % 10 == 0)
                     {
                         TSPBar.Value = block;
-                        ProgressView.ul(block);
+                        ProgressView.SetBlock(block);
                     }
                     if (block % 100 == 0)
                     {
@@ -2657,7 +2657,7 @@ namespace UsbCrypt
                     }
                     block++;
                     TSSLTime.Text = (sw.ElapsedMilliseconds / 1000d).ToString();
-                    if (ProgressView.us())
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -2668,7 +2668,7 @@ namespace UsbCrypt
                             cryptoStream.Close();
                             return string.Empty;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     Application.DoEvents();
                 }
@@ -2696,7 +2696,7 @@ namespace UsbCrypt
                 FileStream inStream = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
                 FileInfo info = new FileInfo(sourcePath);
                 TSPBar.Maximum = (int)info.Length / 10240;
-                ProgressView.uj((int)info.Length / 10240);
+                ProgressView.SetBlockCount((int)info.Length / 10240);
                 int block = 0;
                 byte[] buffer = new byte[10240];
                 while (true)
@@ -2710,11 +2710,11 @@ namespace UsbCrypt
                     if (block < TSPBar.Maximum)
                     {
                         TSPBar.Value = block;
-                        ProgressView.ul(block);
+                        ProgressView.SetBlock(block);
                     }
                     block++;
                     TSSLTime.Text = (sw.ElapsedMilliseconds / 1000d).ToString();
-                    if (ProgressView.us())
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -2725,7 +2725,7 @@ namespace UsbCrypt
                             cryptoStream.Close();
                             return string.Empty;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     Application.DoEvents();
                 }
@@ -2781,7 +2781,7 @@ namespace UsbCrypt
             ICryptoTransform decryptor = rijndael.CreateDecryptor(key, iv);
             FileInfo info = new FileInfo(sourcePath);
             TSPBar.Maximum = (int)info.Length / 10240;
-            ProgressView.uj((int)info.Length / 10240);
+            ProgressView.SetBlockCount((int)info.Length / 10240);
             int block = 0;
             try
             {
@@ -2800,11 +2800,11 @@ namespace UsbCrypt
                     if (block < TSPBar.Maximum)
                     {
                         TSPBar.Value = block;
-                        ProgressView.ul(block);
+                        ProgressView.SetBlock(block);
                     }
                     block++;
                     TSSLTime.Text = (sw.ElapsedMilliseconds / 1000d).ToString();
-                    if (ProgressView.us())
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -2815,7 +2815,7 @@ namespace UsbCrypt
                             cryptoStream.Close();
                             return string.Empty;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     Application.DoEvents();
                 }
@@ -2859,7 +2859,7 @@ namespace UsbCrypt
                     }
                     block++;
                     TSSLTime.Text = (sw.ElapsedMilliseconds / 1000d).ToString();
-                    if (ProgressView.us())
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -2870,7 +2870,7 @@ namespace UsbCrypt
                             cryptoStream.Close();
                             return string.Empty;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     Application.DoEvents();
                 }
@@ -3002,7 +3002,7 @@ namespace UsbCrypt
                 FileStream inStream = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
                 FileInfo info = new FileInfo(sourcePath);
                 TSPBar.Maximum = (int)info.Length / 51200;
-                ProgressView.uj((int)info.Length / 51200);
+                ProgressView.SetBlockCount((int)info.Length / 51200);
                 int block = 0;
                 Application.DoEvents();
                 byte[] buffer = new byte[51200];
@@ -3017,11 +3017,11 @@ namespace UsbCrypt
                     if (block < TSPBar.Maximum)
                     {
                         TSPBar.Value = block;
-                        ProgressView.ul(block);
+                        ProgressView.SetBlock(block);
                     }
                     block++;
                     TSSLTime.Text = (sw.ElapsedMilliseconds / 1000d).ToString();
-                    if (ProgressView.us())
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -3030,7 +3030,7 @@ namespace UsbCrypt
                             deflate.Close();
                             return string.Empty;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     Application.DoEvents();
                 }
@@ -3056,7 +3056,7 @@ namespace UsbCrypt
                 FileStream outStream = new FileStream(tempPath, FileMode.Create, FileAccess.Write);
                 FileInfo info = new FileInfo(filePath);
                 TSPBar.Maximum = (int)info.Length / 20480;
-                ProgressView.uj((int)info.Length / 20480);
+                ProgressView.SetBlockCount((int)info.Length / 20480);
                 int block = 0;
                 Application.DoEvents();
                 byte[] buffer = new byte[20480];
@@ -3071,11 +3071,11 @@ namespace UsbCrypt
                     if (block < TSPBar.Maximum)
                     {
                         TSPBar.Value = block;
-                        ProgressView.ul(block);
+                        ProgressView.SetBlock(block);
                     }
                     block++;
                     TSSLTime.Text = (sw.ElapsedMilliseconds / 1000d).ToString();
-                    if (ProgressView.us())
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -3083,7 +3083,7 @@ namespace UsbCrypt
                             deflate.Close();
                             return string.Empty;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     Application.DoEvents();
                 }
@@ -3218,18 +3218,18 @@ namespace UsbCrypt
         private void timer1_Tick(object sender, EventArgs e)
         {
             timer1.Enabled = false;
-            ProgressView.uq();
+            ProgressView.ClearStopRequest();
             txtId.Text = UserId;
-            if (Launch.uv.Count > 0)
+            if (Launch.Paths.Count > 0)
             {
-                string[] paths = new string[Launch.uv.Count];
+                string[] paths = new string[Launch.Paths.Count];
                 for (int i = 0; i < paths.Length; i++)
                 {
-                    paths[i] = Launch.uv[i];
+                    paths[i] = Launch.Paths[i];
                 }
-                ProgressView.uq();
+                ProgressView.ClearStopRequest();
                 ProgressView.Visible = true;
-                ProgressView.ui(Launch.uv.Count);
+                ProgressView.SetFileCount(Launch.Paths.Count);
                 ProcessDroppedPaths(paths);
                 登録フォルダーを終了時にチェックするToolStripMenuItem.Checked = false;
                 TSMAuto.Checked = false;
@@ -3253,7 +3253,7 @@ namespace UsbCrypt
 
         private void EncryptFolder()
         {
-            ProgressView.uq();
+            ProgressView.ClearStopRequest();
             listBox1.Items.Clear();
             bool imageMode = TSMimage.Checked;
             string settingsPath = GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
@@ -3318,7 +3318,7 @@ namespace UsbCrypt
                 noCryptExts = noCrypt.Split(',');
             }
             STSLSyori.Text = "暗号化";
-            ProgressView.ui(strPathl.Count);
+            ProgressView.SetFileCount(strPathl.Count);
             for (int i = 0; i < strPathl.Count; i++)
             {
                 Application.DoEvents();
@@ -3396,16 +3396,16 @@ namespace UsbCrypt
                 TSSlNo.Text = (i + 1).ToString() + "/" + strPathl.Count.ToString();
                 Cursor.Current = Cursors.WaitCursor;
                 Application.DoEvents();
-                ProgressView.um(strPathl[i]);
-                ProgressView.uk(i);
-                if (ProgressView.us())
+                ProgressView.SetCurrentFile(strPathl[i]);
+                ProgressView.SetFileIndex(i);
+                if (ProgressView.IsStopRequested())
                 {
                     if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         TSMimage.Checked = imageMode;
                         return;
                     }
-                    ProgressView.uq();
+                    ProgressView.ClearStopRequest();
                 }
                 string encrypted = EncryptFile(strPathl[i], Password);
                 Cursor.Current = Cursors.Default;
@@ -3560,7 +3560,7 @@ namespace UsbCrypt
             string settingsPath = GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
             CryptTypeSetting = SettingsForm.ReadSetting(settingsPath, "crypttype", Password);
             abortRequested = false;
-            ProgressView.uq();
+            ProgressView.ClearStopRequest();
             sw.Reset();
             sw.Start();
             TSSLTime.Text = "0";
@@ -3586,7 +3586,7 @@ namespace UsbCrypt
             decryptedFolders.Add(path);
             int decryptedCount = 0;
             STSLSyori.Text = "復号化";
-            ProgressView.ui(strPathl.Count);
+            ProgressView.SetFileCount(strPathl.Count);
             for (int i = 0; i < strPathl.Count; i++)
             {
                 Application.DoEvents();
@@ -3613,16 +3613,16 @@ namespace UsbCrypt
                     STSLSyori.Text = "復号化";
                     TSSfile.Text = Path.GetFileName(strPathl[i]);
                     TSSlNo.Text = (i + 1).ToString() + "/" + strPathl.Count.ToString();
-                    ProgressView.um(strPathl[i]);
+                    ProgressView.SetCurrentFile(strPathl[i]);
                     Cursor.Current = Cursors.WaitCursor;
-                    ProgressView.uk(i);
-                    if (ProgressView.us())
+                    ProgressView.SetFileIndex(i);
+                    if (ProgressView.IsStopRequested())
                     {
                         if (MessageBox.Show("処理をストップしますか？", "処理中断", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
                             return;
                         }
-                        ProgressView.uq();
+                        ProgressView.ClearStopRequest();
                     }
                     string decrypted = DecryptFile(strPathl[i], Password);
                     TSSfile.Text = Path.GetFileName(decrypted);
@@ -4025,7 +4025,7 @@ namespace UsbCrypt
 
         private void TSButTermination_Click(object sender, EventArgs e)
         {
-            ProgressView.ur();
+            ProgressView.RequestStop();
             Application.DoEvents();
         }
 
@@ -4147,7 +4147,7 @@ namespace UsbCrypt
             bool onlyFolders = true;
             Cursor.Current = Cursors.WaitCursor;
             dropPathl.Clear();
-            ProgressView.ui(paths.Length);
+            ProgressView.SetFileCount(paths.Length);
             isDropProcessing = true;
             for (int i = 0; i < paths.Length; i++)
             {

@@ -20,62 +20,62 @@ namespace UsbCrypt
         }
 
         //ファイル数
-        public void ui(int count)
+        public void SetFileCount(int count)
         {
             pbFiles.Maximum = count;
         }
 
         //処理中のファイル番号
-        public void uk(int index)
+        public void SetFileIndex(int index)
         {
             pbFiles.Value = index;
         }
 
         //処理中のファイル
-        public void um(string filePath)
+        public void SetCurrentFile(string filePath)
         {
             lblFile.Text = filePath;
         }
 
         //処理の段階
-        public void un(string step)
+        public void SetStep(string step)
         {
             lblStep.Text = step;
         }
 
         //ファイル内の段階数
-        public void uj(int count)
+        public void SetBlockCount(int count)
         {
             pbStep.Maximum = count;
         }
 
         //ファイル内の進行段階
-        public void ul(int step)
+        public void SetBlock(int step)
         {
             pbStep.Value = step;
         }
 
         //中止を要求する
-        public void ur()
+        public void RequestStop()
         {
             stopRequested = true;
         }
 
         //中止が要求されたか
-        public bool us()
+        public bool IsStopRequested()
         {
             return stopRequested;
         }
 
         //中止の要求を取り消す
-        public void uq()
+        public void ClearStopRequest()
         {
             stopRequested = false;
         }
 
         private void butStop_Click(object sender, EventArgs e)
         {
-            ur();
+            RequestStop();
         }
 
         private void InitializeComponent()
