@@ -1285,9 +1285,9 @@ namespace UsbCrypt
             SetupWatcher();
             Trv1.TreeViewNodeSorter = new NodeSorter();
             notifier = new ProgressNotifier();
-            notifier.zn += new ProgressEventHandler(OnDriveArrived);
-            notifier.zo += new ProgressEventHandler(OnDriveRemoved);
-            notifier.zp += new ProgressEventHandler(OnNotifierOther);
+            notifier.DriveArrived += new ProgressEventHandler(OnDriveArrived);
+            notifier.DriveRemoved += new ProgressEventHandler(OnDriveRemoved);
+            notifier.OtherChange += new ProgressEventHandler(OnNotifierOther);
         }
 
         #region イベント関連

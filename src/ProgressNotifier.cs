@@ -20,9 +20,9 @@ namespace UsbCrypt
     //ドライブの追加と取り外しを知らせる（ドライブの一覧を定期的に調べる）
     public class ProgressNotifier
     {
-        public event ProgressEventHandler zn;   //ドライブが追加された
-        public event ProgressEventHandler zo;   //ドライブが取り外された
-        public event ProgressEventHandler zp;   //その他の変更
+        public event ProgressEventHandler DriveArrived;    //ドライブが追加された
+        public event ProgressEventHandler DriveRemoved;    //ドライブが取り外された
+        public event ProgressEventHandler OtherChange;     //その他の変更
 
         private List<string> drives;
         private Timer timer = new Timer();
@@ -40,16 +40,16 @@ namespace UsbCrypt
             List<string> current = new List<string>(Directory.GetLogicalDrives());
             foreach (string drive in current)
             {
-                if (!drives.Contains(drive) && zn != null)
+                if (!drives.Contains(drive) && DriveArrived != null)
                 {
-                    zn(this, new ProgressEventArgs(drive));
+                    DriveArrived(this, new ProgressEventArgs(drive));
                 }
             }
             foreach (string drive in drives)
             {
-                if (!current.Contains(drive) && zo != null)
+                if (!current.Contains(drive) && DriveRemoved != null)
                 {
-                    zo(this, new ProgressEventArgs(drive));
+                    DriveRemoved(this, new ProgressEventArgs(drive));
                 }
             }
             drives = current;
