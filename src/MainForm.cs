@@ -373,7 +373,7 @@ namespace UsbCrypt
             // 
             // フォルダーの展開ToolStripMenuItem1
             // 
-            this.フォルダーの展開ToolStripMenuItem1.Image = (System.Drawing.Image)c.ResourceIcons.zw;
+            this.フォルダーの展開ToolStripMenuItem1.Image = ResourceIcons.ExpandFolderIcon;
             this.フォルダーの展開ToolStripMenuItem1.Name = "フォルダーの展開ToolStripMenuItem1";
             this.フォルダーの展開ToolStripMenuItem1.Size = new System.Drawing.Size(224, 22);
             this.フォルダーの展開ToolStripMenuItem1.Text = "フォルダーの展開(&E)";
@@ -386,7 +386,7 @@ namespace UsbCrypt
             // 
             // 暗号化ToolStripMenuItem1
             // 
-            this.暗号化ToolStripMenuItem1.Image = (System.Drawing.Image)c.ResourceIcons.zt;
+            this.暗号化ToolStripMenuItem1.Image = ResourceIcons.EncryptIcon;
             this.暗号化ToolStripMenuItem1.Name = "暗号化ToolStripMenuItem1";
             this.暗号化ToolStripMenuItem1.Size = new System.Drawing.Size(224, 22);
             this.暗号化ToolStripMenuItem1.Text = "暗号化(&C)";
@@ -394,7 +394,7 @@ namespace UsbCrypt
             // 
             // 復号化ToolStripMenuItem1
             // 
-            this.復号化ToolStripMenuItem1.Image = (System.Drawing.Image)c.ResourceIcons.zv;
+            this.復号化ToolStripMenuItem1.Image = ResourceIcons.DecryptIcon;
             this.復号化ToolStripMenuItem1.Name = "復号化ToolStripMenuItem1";
             this.復号化ToolStripMenuItem1.Size = new System.Drawing.Size(224, 22);
             this.復号化ToolStripMenuItem1.Text = "復号化(&D)";
@@ -949,7 +949,7 @@ namespace UsbCrypt
             // 
             // チェックの付いたファイルの暗号化ToolStripMenuItem
             // 
-            this.チェックの付いたファイルの暗号化ToolStripMenuItem.Image = (System.Drawing.Image)c.ResourceIcons.zu;
+            this.チェックの付いたファイルの暗号化ToolStripMenuItem.Image = ResourceIcons.CheckedFilesIcon;
             this.チェックの付いたファイルの暗号化ToolStripMenuItem.Name = "チェックの付いたファイルの暗号化ToolStripMenuItem";
             this.チェックの付いたファイルの暗号化ToolStripMenuItem.Size = new System.Drawing.Size(372, 22);
             this.チェックの付いたファイルの暗号化ToolStripMenuItem.Text = "チェックの付いたファイルの暗号化又は復号化(現在のフォルダに） ";
@@ -962,7 +962,7 @@ namespace UsbCrypt
             // 
             // 暗号化ToolStripMenuItem2
             // 
-            this.暗号化ToolStripMenuItem2.Image = (System.Drawing.Image)c.ResourceIcons.zt;
+            this.暗号化ToolStripMenuItem2.Image = ResourceIcons.EncryptIcon;
             this.暗号化ToolStripMenuItem2.Name = "暗号化ToolStripMenuItem2";
             this.暗号化ToolStripMenuItem2.Size = new System.Drawing.Size(372, 22);
             this.暗号化ToolStripMenuItem2.Text = "現在のフォルダ全体の暗号化(現在のフォルダに）";
@@ -970,7 +970,7 @@ namespace UsbCrypt
             // 
             // 復号化ToolStripMenuItem2
             // 
-            this.復号化ToolStripMenuItem2.Image = (System.Drawing.Image)c.ResourceIcons.zv;
+            this.復号化ToolStripMenuItem2.Image = ResourceIcons.DecryptIcon;
             this.復号化ToolStripMenuItem2.Name = "復号化ToolStripMenuItem2";
             this.復号化ToolStripMenuItem2.Size = new System.Drawing.Size(372, 22);
             this.復号化ToolStripMenuItem2.Text = "現在のフォルダ全体の復号化";
@@ -983,7 +983,7 @@ namespace UsbCrypt
             // 
             // chekkuToolStripMenuItem
             // 
-            this.chekkuToolStripMenuItem.Image = (System.Drawing.Image)c.ResourceIcons.zx;
+            this.chekkuToolStripMenuItem.Image = ResourceIcons.DeleteIcon;
             this.chekkuToolStripMenuItem.Name = "chekkuToolStripMenuItem";
             this.chekkuToolStripMenuItem.Size = new System.Drawing.Size(372, 22);
             this.chekkuToolStripMenuItem.Text = "チェックの付いたファイル又はフォルダの削除(ごみ箱へ）";
@@ -1049,7 +1049,7 @@ namespace UsbCrypt
             // 
             // フォルダーの展開ToolStripMenuItem
             // 
-            this.フォルダーの展開ToolStripMenuItem.Image = (System.Drawing.Image)c.ResourceIcons.zw;
+            this.フォルダーの展開ToolStripMenuItem.Image = ResourceIcons.ExpandFolderIcon;
             this.フォルダーの展開ToolStripMenuItem.Name = "フォルダーの展開ToolStripMenuItem";
             this.フォルダーの展開ToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
             this.フォルダーの展開ToolStripMenuItem.Text = "フォルダーの展開";
@@ -1062,7 +1062,7 @@ namespace UsbCrypt
             // 
             // 暗号化ToolStripMenuItem
             // 
-            this.暗号化ToolStripMenuItem.Image = (System.Drawing.Image)c.ResourceIcons.zt;
+            this.暗号化ToolStripMenuItem.Image = ResourceIcons.EncryptIcon;
             this.暗号化ToolStripMenuItem.Name = "暗号化ToolStripMenuItem";
             this.暗号化ToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
             this.暗号化ToolStripMenuItem.Text = "暗号化";
@@ -1070,7 +1070,7 @@ namespace UsbCrypt
             // 
             // 復号化ToolStripMenuItem
             // 
-            this.復号化ToolStripMenuItem.Image = (System.Drawing.Image)c.ResourceIcons.zv;
+            this.復号化ToolStripMenuItem.Image = ResourceIcons.DecryptIcon;
             this.復号化ToolStripMenuItem.Name = "復号化ToolStripMenuItem";
             this.復号化ToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
             this.復号化ToolStripMenuItem.Text = "復号化";
@@ -1714,7 +1714,7 @@ namespace UsbCrypt
         {
             暗号化ToolStripMenuItem.Text = GetEncryptMenuText();
             toolStripMenuItemEject.Enabled = lblUSB.Enabled;
-            string osVersion = a.SystemInfoForm.wd();
+            string osVersion = SystemInfoForm.GetWindowsVersionName();
             if (osVersion != "2000" && osVersion != "XP")
             {
                 toolStripMenuItemEject.Enabled = true;
@@ -4681,7 +4681,7 @@ namespace UsbCrypt
 
         private void toolStripMenuItemEject_Click(object sender, EventArgs e)
         {
-            a.SystemInfoForm ejectForm = new a.SystemInfoForm(BaseDrivePath);
+            SystemInfoForm ejectForm = new SystemInfoForm(BaseDrivePath);
             ejectForm.Visible = true;
         }
     }

@@ -1,14 +1,14 @@
 using System.Drawing;
 
-namespace c
+namespace UsbCrypt
 {
     //メニューのアイコン（空白のプレースホルダー）
     public static class ResourceIcons
     {
-        public static readonly Bitmap zt = new Bitmap(16, 16);   //暗号化
-        public static readonly Bitmap zu = new Bitmap(16, 16);   //チェックの付いたファイル
-        public static readonly Bitmap zv = new Bitmap(16, 16);   //復号化
-        public static readonly Bitmap zw = new Bitmap(16, 16);   //フォルダーの展開
-        public static readonly Bitmap zx = new Bitmap(16, 16);   //削除
+        public static readonly Bitmap EncryptIcon = new Bitmap(16, 16);
+        public static readonly Bitmap CheckedFilesIcon = new Bitmap(16, 16);    //チェックの付いたファイル
+        public static readonly Bitmap DecryptIcon = new Bitmap(16, 16);
+        public static readonly Bitmap ExpandFolderIcon = new Bitmap(16, 16);
+        public static readonly Bitmap DeleteIcon = new Bitmap(16, 16);
     }
 }

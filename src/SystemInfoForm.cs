@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace a
+namespace UsbCrypt
 {
     //USBの安全な取り外し画面
     public class SystemInfoForm : Form
@@ -21,7 +21,7 @@ namespace a
         }
 
         //Windowsのバージョン名
-        public static string wd()
+        public static string GetWindowsVersionName()
         {
             OperatingSystem os = Environment.OSVersion;
             if (os.Platform != PlatformID.Win32NT)

@@ -41,7 +41,7 @@ namespace UsbCrypt.Tests
                     Assert.Equal(usb.MountPoint, h.Main.BaseDrivePath);
 
                     Harness.Click(h.Main, "toolStripMenuItemEject");
-                    a.SystemInfoForm eject = Application.OpenForms.OfType<a.SystemInfoForm>().Single();
+                    SystemInfoForm eject = Application.OpenForms.OfType<SystemInfoForm>().Single();
                     Harness.Click(eject, "butEject");
                     eject.Dispose();
                     Assert.False(usb.Mounted);
