@@ -1980,7 +1980,7 @@ namespace UsbCrypt
             if (!ファイル名を暗号化しないToolStripMenuItem.Checked && !長いファイル名は暗号化しないToolStripMenuItem.Checked)
             {
                 string ext = Path.GetExtension(node.Text);
-                if (ext != ".crpn" && ext != ".crpp" && ext != ".crrn" && ext != ".crrp")
+                if (ext != EncryptedFileSuffix && ext != EncryptedCompressedSuffix && ext != PlainNameFileSuffix && ext != PlainNameCompressedSuffix)
                 {
                     int length = GetEncryptedPathLength(node);
                     if (length > 243)
@@ -2321,18 +2321,18 @@ namespace UsbCrypt
                 string destPath = string.Empty;
                 if (compressed)
                 {
-                    destPath = destDir + encryptedName + ".crpp";
+                    destPath = destDir + encryptedName + EncryptedCompressedSuffix;
                     if (destPath.Length > 255 || ファイル名を暗号化しないToolStripMenuItem.Checked)
                     {
-                        destPath = destDir + fileName + ".crrp";
+                        destPath = destDir + fileName + PlainNameCompressedSuffix;
                     }
                 }
                 else
                 {
-                    destPath = destDir + encryptedName + ".crpn";
+                    destPath = destDir + encryptedName + EncryptedFileSuffix;
                     if (destPath.Length > 255 || ファイル名を暗号化しないToolStripMenuItem.Checked)
                     {
-                        destPath = destDir + fileName + ".crrn";
+                        destPath = destDir + fileName + PlainNameFileSuffix;
                     }
                 }
                 string result = string.Empty;
@@ -2429,18 +2429,18 @@ namespace UsbCrypt
                 string plainName = string.Empty;
                 string destPath = string.Empty;
                 string ext = Path.GetExtension(filePath);
-                if (ext == ".crpp" || ext == ".crpn")
+                if (ext == EncryptedCompressedSuffix || ext == EncryptedFileSuffix)
                 {
                     string encodedName = Path.GetFileName(filePath);
                     encodedName = encodedName.Replace("$&$", "\\");
                     encodedName = encodedName.Replace("&&&", ".");
                     encodedName = encodedName.Replace("&$&", "/");
-                    if (encodedName.IndexOf(".crpp") >= 0)
+                    if (encodedName.IndexOf(EncryptedCompressedSuffix) >= 0)
                     {
                         compressed = true;
-                        encodedName = encodedName.Replace(".crpp", string.Empty);
+                        encodedName = encodedName.Replace(EncryptedCompressedSuffix, string.Empty);
                     }
-                    encodedName = encodedName.Replace(".crpn", "");
+                    encodedName = encodedName.Replace(EncryptedFileSuffix, "");
                     string decodedName = string.Empty;
                     if (CryptTypeSetting == false.ToString())
                     {
@@ -2464,10 +2464,10 @@ namespace UsbCrypt
                     name = name.Replace("$&$", "\\");
                     name = name.Replace("&&&", ".");
                     name = name.Replace("&$&", "/");
-                    name = name.Replace(".crpn", "");
-                    name = name.Replace(".crpp", "");
-                    name = name.Replace(".crrp", "");
-                    name = name.Replace(".crrn", "");
+                    name = name.Replace(EncryptedFileSuffix, "");
+                    name = name.Replace(EncryptedCompressedSuffix, "");
+                    name = name.Replace(PlainNameCompressedSuffix, "");
+                    name = name.Replace(PlainNameFileSuffix, "");
                     if (CryptTypeSetting == false.ToString())
                     {
                         plainName = DecryptTextRijndael(name, password);
@@ -2480,11 +2480,11 @@ namespace UsbCrypt
                 }
                 else
                 {
-                    if (ext == ".crrp")
+                    if (ext == PlainNameCompressedSuffix)
                     {
                         compressed = true;
                     }
-                    else if (ext == ".crrn")
+                    else if (ext == PlainNameFileSuffix)
                     {
                         compressed = false;
                     }
@@ -2493,8 +2493,8 @@ namespace UsbCrypt
                         return string.Empty;
                     }
                     plainName = Path.GetFileName(filePath);
-                    destPath = filePath.Replace(".crrn", "");
-                    destPath = destPath.Replace(".crrp", "");
+                    destPath = filePath.Replace(PlainNameFileSuffix, "");
+                    destPath = destPath.Replace(PlainNameCompressedSuffix, "");
                 }
                 if (File.Exists(destPath))
                 {
@@ -2981,7 +2981,7 @@ namespace UsbCrypt
         public static bool IsEncryptedFileName(string filePath)
         {
             string ext = Path.GetExtension(filePath);
-            if (ext == ".crpn" || ext == ".crpp" || ext == ".crrp" || ext == ".crrn")
+            if (ext == EncryptedFileSuffix || ext == EncryptedCompressedSuffix || ext == PlainNameCompressedSuffix || ext == PlainNameFileSuffix)
             {
                 return true;
             }
@@ -3334,7 +3334,7 @@ namespace UsbCrypt
                         continue;
                     }
                     string ext = Path.GetExtension(strPathl[i]);
-                    if (ext == ".crpn" || ext == ".crpp" || ext == ".crrp" || ext == ".crrn")
+                    if (ext == EncryptedFileSuffix || ext == EncryptedCompressedSuffix || ext == PlainNameCompressedSuffix || ext == PlainNameFileSuffix)
                     {
                         continue;
                     }
@@ -3608,7 +3608,7 @@ namespace UsbCrypt
                         MessageBox.Show("圧縮だけが行われたファイルが有りましたが、伸張出来ませんでした。");
                     }
                 }
-                if (ext == ".crpn" || ext == ".crpp" || ext == ".crrn" || ext == ".crrp")
+                if (ext == EncryptedFileSuffix || ext == EncryptedCompressedSuffix || ext == PlainNameFileSuffix || ext == PlainNameCompressedSuffix)
                 {
                     STSLSyori.Text = "復号化";
                     TSSfile.Text = Path.GetFileName(strPathl[i]);
@@ -3929,7 +3929,7 @@ namespace UsbCrypt
                     {
                         string ext = Path.GetExtension(strPathl[j]);
                         string fileName = Path.GetFileName(strPathl[j]).ToLower();
-                        if (ext != ".crpn" && ext != ".crpp" && ext != ".crrp" && ext != ".crrn" && !checkPathl[j] && fileName != "usbcrypt.exe")
+                        if (ext != EncryptedFileSuffix && ext != EncryptedCompressedSuffix && ext != PlainNameCompressedSuffix && ext != PlainNameFileSuffix && !checkPathl[j] && fileName != "usbcrypt.exe")
                         {
                             listBox1.Items.Insert(0, "暗号化されていないファイルが有ります。");
                             listBox1.Items.Insert(1, strPathl[j]);
@@ -3978,7 +3978,7 @@ namespace UsbCrypt
                         for (int j = 0; j < strPathl.Count; j++)
                         {
                             string ext = Path.GetExtension(strPathl[j]);
-                            if (ext != ".crpn" && ext != ".crpp" && ext != ".crrp" && ext != ".crrn" && !checkPathl[j])
+                            if (ext != EncryptedFileSuffix && ext != EncryptedCompressedSuffix && ext != PlainNameCompressedSuffix && ext != PlainNameFileSuffix && !checkPathl[j])
                             {
                                 listBox1.Items.Insert(0, "暗号化されていないファイルが有ります。");
                                 listBox1.Items.Insert(1, strPathl[j]);
@@ -4384,7 +4384,7 @@ namespace UsbCrypt
                     string filePath = strPathl[i];
                     string ext = Path.GetExtension(filePath);
                     folderWatcher.EnableRaisingEvents = false;
-                    if (ext == ".crpn" || ext == ".crpp" || ext == ".crrn" || ext == ".crrp")
+                    if (ext == EncryptedFileSuffix || ext == EncryptedCompressedSuffix || ext == PlainNameFileSuffix || ext == PlainNameCompressedSuffix)
                     {
                         DecryptFolder();
                     }
@@ -4573,17 +4573,17 @@ namespace UsbCrypt
             try
             {
                 string ext = Path.GetExtension(filePath);
-                if (ext == ".crpp" || ext == ".crpn")
+                if (ext == EncryptedCompressedSuffix || ext == EncryptedFileSuffix)
                 {
                     string encodedName = Path.GetFileName(filePath);
                     encodedName = encodedName.Replace("$&$", "\\");
                     encodedName = encodedName.Replace("&&&", ".");
                     encodedName = encodedName.Replace("&$&", "/");
-                    if (encodedName.IndexOf(".crpp") >= 0)
+                    if (encodedName.IndexOf(EncryptedCompressedSuffix) >= 0)
                     {
-                        encodedName = encodedName.Replace(".crpp", string.Empty);
+                        encodedName = encodedName.Replace(EncryptedCompressedSuffix, string.Empty);
                     }
-                    encodedName = encodedName.Replace(".crpn", "");
+                    encodedName = encodedName.Replace(EncryptedFileSuffix, "");
                     string decodedName = string.Empty;
                     if (CryptTypeSetting == false.ToString())
                     {
