@@ -1577,7 +1577,6 @@ namespace UsbCrypt
             }
             if (imageFolder != Path.GetFullPath(desktop + "\\") && Directory.Exists(imageFolder))
             {
-                new TreeNode(imageFolder);
                 tV1.Nodes.Add(imageFolder);
             }
 
@@ -1668,13 +1667,11 @@ namespace UsbCrypt
                     else
                     {
                         string[] directories = Directory.GetDirectories(StripMyComputerPrefix(parentNode.FullPath));
-                        string fullPath = "";
                         string folderName = "";
                         foreach (string directory in directories)
                         {
-                            fullPath = directory;
-                            folderName = GetLastPathSegment(fullPath);
-                            child = new TreeNode(folderName.ToString(), imageIndex, selectedIndex);
+                            folderName = GetLastPathSegment(directory);
+                            child = new TreeNode(folderName, imageIndex, selectedIndex);
                             nodes.Add(child);
                         }
                     }
@@ -2125,7 +2122,7 @@ namespace UsbCrypt
             using (MemoryStream ms = new MemoryStream())
             {
                 ms.Write(hash, 0, hash.Length);
-                ms.SetLength((long)length);
+                ms.SetLength(length);
                 byte[] key = ms.ToArray();
                 ms.Close();
                 return key;
@@ -2602,7 +2599,6 @@ namespace UsbCrypt
             try
             {
                 MemoryStream ms = new MemoryStream();
-                Rijndael.Create();
                 CryptoStream cs = new CryptoStream(ms, encryptor, CryptoStreamMode.Write);
                 cs.Write(data, 0, data.Length);
                 cs.FlushFinalBlock();
@@ -2633,7 +2629,6 @@ namespace UsbCrypt
             int block = 0;
             try
             {
-                Rijndael.Create();
                 FileStream outStream = new FileStream(destPath, FileMode.Create);
                 CryptoStream cryptoStream = new CryptoStream(outStream, encryptor, CryptoStreamMode.Write);
                 FileStream inStream = new FileStream(sourcePath, FileMode.Open, FileAccess.Read);
@@ -3467,14 +3462,12 @@ namespace UsbCrypt
 
         private void 読み取り専用にするToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool readOnly = true;
-            SetReadOnly(readOnly);
+            SetReadOnly(true);
         }
 
         private void 書き込み可にするToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool readOnly = false;
-            SetReadOnly(readOnly);
+            SetReadOnly(false);
         }
 
         private void SetReadOnly(bool readOnly)
@@ -3797,16 +3790,13 @@ namespace UsbCrypt
 
         protected string StripMyComputerPrefix(string nodePath)
         {
-            string result = "";
-            result = nodePath.Replace("My Computer\\", "").Replace("\\\\", "\\").Replace("/\\", "/");
-            return result;
+            return nodePath.Replace("My Computer\\", "").Replace("\\\\", "\\").Replace("/\\", "/");
         }
 
         protected string GetLastPathSegment(string fullPath)
         {
             string[] parts = fullPath.Split('\\', '/');
-            int count = parts.Length;
-            return parts[count - 1];
+            return parts[parts.Length - 1];
         }
 
         private void Trv1_AfterCheck(object sender, TreeViewEventArgs e)
@@ -4229,7 +4219,6 @@ namespace UsbCrypt
                 }
                 bool imageMode = TSMimage.Checked;
                 TSMimage.Checked = true;
-                Path.GetDirectoryName(filePath);
                 txtFolderPath.Text = string.Empty;
                 string encrypted = EncryptFile(filePath, Password);
                 if (encrypted == string.Empty)

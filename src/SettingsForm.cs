@@ -442,7 +442,6 @@ namespace UsbCrypt
             try
             {
                 MemoryStream memoryStream = new MemoryStream();
-                Rijndael rijndael = Rijndael.Create();
                 // Instantiate a new CryptoStream object to process the data and write it to the 
                 // memory stream
                 CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
