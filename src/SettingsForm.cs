@@ -16,7 +16,7 @@ namespace UsbCrypt
         public static bool SuppressErrorDialogs = false;
         private MainForm mainForm;
         public string CryptKey = String.Empty;        //暗号化キー(パスワード)
-        public string UsbName = String.Empty;        //ユーザー名
+        public string UserId = String.Empty;        //ユーザー名
         private byte[] fillBuffer = new byte[10240 * 10];
 
         private bool cancelRequested = false;                //USBを一杯にする処理で使う
@@ -134,27 +134,27 @@ namespace UsbCrypt
         private RadioButton radioTreeRelative;
 
         // コンストラクタ
-        public SettingsForm(MainForm owner, string us, string ps)
+        public SettingsForm(MainForm owner, string userId, string password)
         {
             //デザイン画面で貼り付けた部品などの初期化
             InitializeComponent();               
-            UsbName = us;                             //画面に渡ってきた変数の取得          
-            CryptKey = ps;                             //画面に渡ってきた変数の取得
+            UserId = userId;                             //画面に渡ってきた変数の取得          
+            CryptKey = password;                             //画面に渡ってきた変数の取得
             mainForm = owner;                              //画面に渡ってきた変数の取得
 
             //設定ファイルは暗号化されている為、復号して画面にセットする
-            String keyword = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
-            String tmp = ReadSetting(keyword, "nocrpt", ps);
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
+            String tmp = ReadSetting(settingsPath, "nocrpt", password);
             if (tmp != String.Empty)
             {
                 txtNoCrpt.Text = tmp;
             }
-            tmp = ReadSetting(keyword, "noexpand", ps);
+            tmp = ReadSetting(settingsPath, "noexpand", password);
             if (tmp != String.Empty)
             {
                 txtNoExpand.Text = tmp;
             }
-            tmp = ReadSetting(keyword, "sizeexpand", ps);
+            tmp = ReadSetting(settingsPath, "sizeexpand", password);
             if (tmp != String.Empty)
             {
                 txtSize.Text = tmp;
@@ -167,10 +167,10 @@ namespace UsbCrypt
         {
             //いったん中身を空にして
             listWatchFolder.Items.Clear();
-            String keyword = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
 
             //設定ファイルからフォルダパスを探して一つずつ追加していく
-            String tmp = ReadSetting(keyword, "folder", this.CryptKey);
+            String tmp = ReadSetting(settingsPath, "folder", this.CryptKey);
             if (tmp != String.Empty)
             {
                 String[] tmpSplit = tmp.Split(',');
@@ -183,7 +183,7 @@ namespace UsbCrypt
                 }
             }
             //自動化フォルダの方も、設定ファイルから探しだして追加していく
-            tmp = ReadSetting(keyword, "autofolder", this.CryptKey);
+            tmp = ReadSetting(settingsPath, "autofolder", this.CryptKey);
             if (tmp != String.Empty)
             {
                 String[] tmpSplit = tmp.Split(',');
@@ -196,7 +196,7 @@ namespace UsbCrypt
                 }
             }
             //イメージフォルダ
-            tmp = ReadSetting(keyword, "imagefolder", this.CryptKey);
+            tmp = ReadSetting(settingsPath, "imagefolder", this.CryptKey);
             if (tmp != String.Empty)
             {
                 txtImage.Text = tmp;
@@ -207,90 +207,90 @@ namespace UsbCrypt
                 txtImage.Text = MainForm.GetAppDirectory() + "image\\";
             }
             //暗号化の設定もしておく
-            tmp = ReadSetting(keyword, "crypttype", this.CryptKey);
+            tmp = ReadSetting(settingsPath, "crypttype", this.CryptKey);
             if (tmp != String.Empty)
             {
                 radioTripleDes.Checked = System.Convert.ToBoolean(tmp);
             }
             //左ツリーのデスクトップをセットする
-            if (ReadSetting(keyword, "checDeskTop", this.CryptKey) != String.Empty)
+            if (ReadSetting(settingsPath, "checDeskTop", this.CryptKey) != String.Empty)
             {
-                checkDeskTop.Checked = Convert.ToBoolean(ReadSetting(keyword, "checDeskTop", this.CryptKey));
+                checkDeskTop.Checked = Convert.ToBoolean(ReadSetting(settingsPath, "checDeskTop", this.CryptKey));
             }
             //左ツリーにマイドキュメント
-            if (ReadSetting(keyword, "checkMyDocumen", this.CryptKey) != String.Empty)
+            if (ReadSetting(settingsPath, "checkMyDocumen", this.CryptKey) != String.Empty)
             {
-                checkMyDocument.Checked = Convert.ToBoolean(ReadSetting(keyword, "checkMyDocumen", this.CryptKey));
+                checkMyDocument.Checked = Convert.ToBoolean(ReadSetting(settingsPath, "checkMyDocumen", this.CryptKey));
             }
         }
 
 
        
 
-        public static String WriteSetting(String f, String s, String w, String ps) {
+        public static String WriteSetting(String filePath, String key, String value, String password) {
             String output = String.Empty;
-            String t = String.Empty;
-            if (System.IO.File.Exists(f)) {
+            String content = String.Empty;
+            if (System.IO.File.Exists(filePath)) {
                 //※暗号化されたままの文章をStringに格納する
-                String d = System.IO.File.ReadAllText(f);
+                String encrypted = System.IO.File.ReadAllText(filePath);
                 //※暗号化されたの文章を復号して先ほどのStringに格納しなおす
-                t= DecryptRijndael(d,ps);
-                if (t == String.Empty) {
+                content= DecryptRijndael(encrypted,password);
+                if (content == String.Empty) {
                     return String.Empty;
                 }
                 //細かい追加、編集部分のスクリプト処理。XMLタグの探し方が汚い
-                String openTag = "<" + s + ">";
-                String closeTag = "</" + s + ">";
+                String openTag = "<" + key + ">";
+                String closeTag = "</" + key + ">";
                 String current = String.Empty;
                 Int32 i_oTag = 0;
                 Int32 i_cTag = 0;
-                i_oTag = t.IndexOf(openTag);
+                i_oTag = content.IndexOf(openTag);
                 if (i_oTag >= 0) {
-                    i_cTag = t.IndexOf(closeTag,i_oTag );
+                    i_cTag = content.IndexOf(closeTag,i_oTag );
                 }
                 if (i_oTag >= 0 && i_cTag >= 0) {
-                    current = t.Substring(i_oTag + openTag.Length, i_cTag - (i_oTag + openTag.Length));
-                    String s1 = "<" + s + ">" + current + "</" + s + ">";
-                    String s2 = "<" + s + ">" +  w + "</" + s + ">";
-                    String s3 = t.Replace(s1, s2);//引数で渡された値と復号されたテキストファイルの指定した場所を置き換えたものをStringに格納
-                    String s4 = EncryptRijndael(s3, ps);//置き換えた文章を暗号化したものをStringに格納
-                    if (s4 != String.Empty) {
-                        System.IO.File.WriteAllText(f, s4);//暗号化された文章をファイルに書きこむ
-                        return f;
+                    current = content.Substring(i_oTag + openTag.Length, i_cTag - (i_oTag + openTag.Length));
+                    String oldElement = "<" + key + ">" + current + "</" + key + ">";
+                    String newElement = "<" + key + ">" +  value + "</" + key + ">";
+                    String replaced = content.Replace(oldElement, newElement);//引数で渡された値と復号されたテキストファイルの指定した場所を置き換えたものをStringに格納
+                    String result = EncryptRijndael(replaced, password);//置き換えた文章を暗号化したものをStringに格納
+                    if (result != String.Empty) {
+                        System.IO.File.WriteAllText(filePath, result);//暗号化された文章をファイルに書きこむ
+                        return filePath;
                     }
                     else {
                         return String.Empty;
                     }
                 }
-                if (!t.EndsWith("\r\n")) {
-                    t += "\r\n";
+                if (!content.EndsWith("\r\n")) {
+                    content += "\r\n";
                 }
-                output = t + "\r\n<" + s + ">"+ w + "</" + s + ">";
+                output = content + "\r\n<" + key + ">"+ value + "</" + key + ">";
             }
             else
             {
-                output = "<" + s + ">"+ w + "</" + s + ">";
+                output = "<" + key + ">"+ value + "</" + key + ">";
             }
-            String ss = EncryptRijndael(output, ps);//編集した文章を暗号化したものをStringに格納
-            System.IO.File.WriteAllText(f, ss);//暗号化された文章をファイルに書きこむ
-            return f;
+            String encryptedContent = EncryptRijndael(output, password);//編集した文章を暗号化したものをStringに格納
+            System.IO.File.WriteAllText(filePath, encryptedContent);//暗号化された文章をファイルに書きこむ
+            return filePath;
         }
-        public static String ReadSetting(String f, String s, String ps) {
-            if (!System.IO.File.Exists(f)) 
+        public static String ReadSetting(String filePath, String key, String password) {
+            if (!System.IO.File.Exists(filePath)) 
             {
                 return String.Empty;
             }
             //※暗号化されたの文章を復号して先ほどのStringに格納しなおす
-            String d = System.IO.File.ReadAllText(f);
-            String t = DecryptRijndael(d, ps);
-            String openTag = "<" + s + ">";
-            String closeTag = "</" + s + ">";
+            String encrypted = System.IO.File.ReadAllText(filePath);
+            String content = DecryptRijndael(encrypted, password);
+            String openTag = "<" + key + ">";
+            String closeTag = "</" + key + ">";
             Int32 i_oTag = 0;
             Int32 i_cTag = 0;
-            i_oTag = t.IndexOf(openTag);
+            i_oTag = content.IndexOf(openTag);
             if (i_oTag >= 0)
             {
-                i_cTag = t.IndexOf(closeTag, i_oTag);
+                i_cTag = content.IndexOf(closeTag, i_oTag);
             }
             else
             {
@@ -298,27 +298,26 @@ namespace UsbCrypt
             }
             if (i_oTag >= 0 && i_cTag >= 0)
             {
-                String wr = t.Substring(i_oTag + openTag.Length, i_cTag - (i_oTag + openTag.Length));
-                return wr;
+                return content.Substring(i_oTag + openTag.Length, i_cTag - (i_oTag + openTag.Length));
             }
             return String.Empty;
         }
 
 
-        public static String BuildSeedText(String k)
+        public static String BuildSeedText(String password)
         {
-            String kw = k + "UsbCryptSolravel";
-            int kc = 0;
+            String source = password + "UsbCryptSolravel";
+            int seed = 0;
             for (int i = 1; i <= 8; i++)
             {
-                char kwc = Convert.ToChar(kw.Substring(i, 1));
-                kc += Convert.ToInt32(kwc);
+                char ch = Convert.ToChar(source.Substring(i, 1));
+                seed += Convert.ToInt32(ch);
             }
 
             String key = String.Empty;
             for (int i = 0; i < 16; i++)
             {
-                Random rand = new Random(kc++);
+                Random rand = new Random(seed++);
                 key += (char)rand.Next(
                     Convert.ToInt32('A'),
                     Convert.ToInt32('z'));
@@ -330,12 +329,11 @@ namespace UsbCrypt
 
 
         // 復号(Rijndael)
-        public static string DecryptRijndael(String sDecrypt, String sInput)//暗号文とパスワード
+        public static string DecryptRijndael(String sDecrypt, String password)//暗号文とパスワード
         {
             byte[] inputBytes = System.Convert.FromBase64String(sDecrypt);
-            string password = sInput;
             int keySize = 256;
-            string passPhrase = BuildSeedText(sInput);
+            string passPhrase = BuildSeedText(password);
             byte[] saltValueBytes = System.Text.Encoding.ASCII.GetBytes(passPhrase);
             PasswordDeriveBytes key = new PasswordDeriveBytes(
                 password, null);
@@ -388,12 +386,12 @@ namespace UsbCrypt
             }
         }
         // 復号(TripleDES)
-        public static String DecryptTripleDes(String sDecrypt, String sInput)//暗号文とパスワード
+        public static String DecryptTripleDes(String sDecrypt, String password)//暗号文とパスワード
         {
 
             // TripleDESオブジェクトの作成 
             TripleDESCryptoServiceProvider tDes = new TripleDESCryptoServiceProvider(); 
-            tDes.Key = GetKey(sInput, tDes.KeySize / 8);    //鍵
+            tDes.Key = GetKey(password, tDes.KeySize / 8);    //鍵
             tDes.IV = GetKey("", tDes.BlockSize / 8);
             // 復号化する文字列をBase64形式の文字列からバイト型配列に変換
             byte[] bytesDecrypt = System.Convert.FromBase64String(sDecrypt);
@@ -421,13 +419,12 @@ namespace UsbCrypt
             }
         }
         // 暗号化(Rijndael)
-        public static String EncryptRijndael(String sEncrypt, String sInput)
+        public static String EncryptRijndael(String sEncrypt, String password)
         {
 
 
             byte[] plainText = System.Text.Encoding.UTF8.GetBytes(sEncrypt);
-            string password = sInput;
-            string passPhrase = BuildSeedText(sInput);
+            string passPhrase = BuildSeedText(password);
             int keySize = 256;
 
             byte[] saltValueBytes = System.Text.Encoding.ASCII.GetBytes(passPhrase);
@@ -466,13 +463,13 @@ namespace UsbCrypt
         }
 
         //暗号化対象文字列とパスワード(TripleDES)
-        public static String EncryptTripleDes(String sEncrypt, String sInput)
+        public static String EncryptTripleDes(String sEncrypt, String password)
         {
             // TripleDESオブジェクトの作成 
             TripleDESCryptoServiceProvider tDes = new TripleDESCryptoServiceProvider();
             Cursor.Current = Cursors.WaitCursor;
             //鍵
-            tDes.Key = GetKey(sInput, tDes.KeySize / 8);    //鍵
+            tDes.Key = GetKey(password, tDes.KeySize / 8);    //鍵
             tDes.IV = GetKey("", tDes.BlockSize / 8);
             // 暗号化する文字列、Unicode形式のバイト型配列へ変換 
             byte[] bytesEncrypt = System.Text.Encoding.Unicode.GetBytes(sEncrypt);
@@ -493,7 +490,7 @@ namespace UsbCrypt
                 return encStr;
             }
         }
-        private void AccountKeySet_Load(object sender, System.EventArgs e) {
+        private void SettingsForm_Load(object sender, System.EventArgs e) {
         }
         //キャンセル
         private void CloseButton_Click(object sender, System.EventArgs e) {
@@ -506,11 +503,11 @@ namespace UsbCrypt
             SaveGeneralSettings();
         }
         private void SaveGeneralSettings(){
-            String s =  MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
-            WriteSetting(s, "nocrpt", this.txtNoCrpt.Text, this.CryptKey);
-            WriteSetting(s, "noexpand", this.txtNoExpand.Text, this.CryptKey);
-            WriteSetting(s, "sizeexpand", this.txtSize.Text, this.CryptKey);
-            WriteSetting(s, "crypttype", this.radioTripleDes.Checked.ToString(), this.CryptKey);
+            String settingsPath =  MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
+            WriteSetting(settingsPath, "nocrpt", this.txtNoCrpt.Text, this.CryptKey);
+            WriteSetting(settingsPath, "noexpand", this.txtNoExpand.Text, this.CryptKey);
+            WriteSetting(settingsPath, "sizeexpand", this.txtSize.Text, this.CryptKey);
+            WriteSetting(settingsPath, "crypttype", this.radioTripleDes.Checked.ToString(), this.CryptKey);
         }
         //初期値に戻すキーをクリックした時に呼ばれる
         private void NoSetButton_Click(object sender, System.EventArgs e) {
@@ -525,7 +522,7 @@ namespace UsbCrypt
             SaveGeneralSettings();
         }
         //フォルダをクリック
-        private void button5_Click(object sender, System.EventArgs e){
+        private void butWatchFolderSelect_Click(object sender, System.EventArgs e){
             //フォルダを選択して'開く'ボタンをクリックした時に
             //テキストボックス内に設定したフォルダを表示する           
             this.folderBrowserDialog.ShowDialog();
@@ -534,14 +531,14 @@ namespace UsbCrypt
         //フォルダ設定の変更情報をファイルに反映させる
         private void SaveFolderChange()
         {
-            String s = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
-            String[] s1 = new String[listWatchFolder.Items.Count];
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
+            String[] folders = new String[listWatchFolder.Items.Count];
             for (int i = 0; i < listWatchFolder.Items.Count;i++ )
             {
-                s1[i] = listWatchFolder.Items[i].ToString();
+                folders[i] = listWatchFolder.Items[i].ToString();
             }
-            String s2 = String.Join(",", s1);
-            WriteSetting(s, "folder", s2, this.CryptKey);
+            String folderList = String.Join(",", folders);
+            WriteSetting(settingsPath, "folder", folderList, this.CryptKey);
         }
 
         //登録フォルダ設定から設定済みのフォルダを削除する
@@ -574,14 +571,14 @@ namespace UsbCrypt
         }
 
         //フォルダ設定からフォルダを選択した時、ファイルパスを表示する
-        private void listBox1_Click(object sender, System.EventArgs e) {
+        private void listWatchFolder_Click(object sender, System.EventArgs e) {
             try {
                 this.txtWatchFolder.Text = this.listWatchFolder.SelectedItem.ToString();
             }
             catch {
             }
         }
-        private void fomAutoChange(object sender, System.EventArgs e) {
+        private void butAutoFolderClick(object sender, System.EventArgs e) {
             Button b = (Button)sender;
             if (b.Text == butAutoFolderSave.Text){
                 Boolean flag = false;
@@ -624,42 +621,42 @@ namespace UsbCrypt
                 return;
             }
             //自動化フォルダの内容を設定ファイルに反映させる
-            String s = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
-            String[] s1 = new String[this.listBoxAutoFolder.Items.Count];
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
+            String[] folders = new String[this.listBoxAutoFolder.Items.Count];
             for (int i = 0; i < this.listBoxAutoFolder.Items.Count; i++)
             {
-                s1[i] = listBoxAutoFolder.Items[i].ToString();
+                folders[i] = listBoxAutoFolder.Items[i].ToString();
             }
-            String s2 = String.Join(",", s1);
-            WriteSetting(s, "autofolder", s2, this.CryptKey);
+            String folderList = String.Join(",", folders);
+            WriteSetting(settingsPath, "autofolder", folderList, this.CryptKey);
         }
         //左ツリーサブフォルダにマイドキュメント、デスクトップトップを表示するか？
-        private void CheChanged_Click(object sender, EventArgs e) {
+        private void checkTree_CheckedChanged(object sender, EventArgs e) {
             //どちらのチェックボックスかを判別して設定ファイルに保存する
-            String s = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
             if (sender == this.checkDeskTop) {
-                WriteSetting(s, "checDeskTop", this.checkDeskTop.Checked.ToString(), this.CryptKey);
+                WriteSetting(settingsPath, "checDeskTop", this.checkDeskTop.Checked.ToString(), this.CryptKey);
                 return;
             }
             else if (sender == checkMyDocument)
             {
-                WriteSetting(s, "checkMyDocumen", this.checkMyDocument.Checked.ToString(), this.CryptKey);
+                WriteSetting(settingsPath, "checkMyDocumen", this.checkMyDocument.Checked.ToString(), this.CryptKey);
             }
         }
         //イメージフォルダのボタン
         private void imagebutton_Click(object sender, EventArgs e) {
             Button b = (Button)sender;
             //設定ファイルの場所
-            String s = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
             if (b.Text == butImageSave.Text) {
                 if (this.txtImage.Text != String.Empty && !this.txtImage.Text.EndsWith ("\\")) {
                     this.txtImage.Text = this.txtImage.Text + "\\";
                 }
-                WriteSetting(s, "imagefolder", this.txtImage.Text, this.CryptKey);
+                WriteSetting(settingsPath, "imagefolder", this.txtImage.Text, this.CryptKey);
             }
             else if (b.Text == butImageDelete.Text) {
                 this.txtImage.Text = MainForm.GetDesktopPath();
-                WriteSetting(s, "imagefolder", this.txtImage.Text, this.CryptKey);
+                WriteSetting(settingsPath, "imagefolder", this.txtImage.Text, this.CryptKey);
             }
             else if (b.Text == butImageSelect.Text) {
                 this.folderBrowserDialog.ShowDialog();
@@ -675,12 +672,12 @@ namespace UsbCrypt
         }
         //----------------
         private void setTreeFolder_Click(object sender, EventArgs e) {
-            String s = ReadSetting(MainForm.GetAppDirectory() + "usbcryptset\\" + this.UsbName + ".cry", "treefolder", this.CryptKey);
+            String treeFolders = ReadSetting(MainForm.GetAppDirectory() + "usbcryptset\\" + this.UserId + ".cry", "treefolder", this.CryptKey);
             this.listTreeSet.Items.Clear();
-            if (s != String.Empty) {
-                String[] s1 = s.Split(',');
-                for (int i = 0; i < s1.Length; i++) {
-                    this.listTreeSet.Items.Add(s1[i]);
+            if (treeFolders != String.Empty) {
+                String[] folders = treeFolders.Split(',');
+                for (int i = 0; i < folders.Length; i++) {
+                    this.listTreeSet.Items.Add(folders[i]);
                 }
             }
         }
@@ -726,19 +723,19 @@ namespace UsbCrypt
                 Dispose();
                 return;
             }
-            String s = MainForm.GetAppDirectory() + "usbcryptset\\" + UsbName + ".cry";
-            String[] s1 = new String[this.listTreeSet.Items.Count];
+            String settingsPath = MainForm.GetAppDirectory() + "usbcryptset\\" + UserId + ".cry";
+            String[] folders = new String[this.listTreeSet.Items.Count];
             for (int i = 0; i < this.listTreeSet.Items.Count; i++) {
-                s1[i] = this.listTreeSet.Items[i].ToString();
+                folders[i] = this.listTreeSet.Items[i].ToString();
             }
-            String s2 = String.Join(",", s1);
-            WriteSetting(s, "treefolder", s2, this.CryptKey);
+            String folderList = String.Join(",", folders);
+            WriteSetting(settingsPath, "treefolder", folderList, this.CryptKey);
             this.mainForm.RefreshFolderTree();
         }
-        private void butTreeClose_Click(object sender, EventArgs e) {
+        private void butGeneralClose_Click(object sender, EventArgs e) {
             Dispose();
         }
-        private void groupBox3_Enter(object sender, EventArgs e) {
+        private void tabUsb_Click(object sender, EventArgs e) {
 
         }
 
@@ -782,7 +779,7 @@ namespace UsbCrypt
             }
         }
         //USBの空き部分の消去スタート処理
-        private void button17_Click(object sender, EventArgs e)
+        private void butWipe_Click(object sender, EventArgs e)
         {
             // 入力値チェック
             if (!Directory.Exists(this.txtUsbFolder.Text))
@@ -878,12 +875,12 @@ namespace UsbCrypt
             Cursor.Current = Cursors.Default;
         }
 
-        private void label22_Click(object sender, EventArgs e)
+        private void lblNonUse_Click(object sender, EventArgs e)
         {
 
         }
         //USB空き部分一定バイトファイル作成キャンセル処理
-        private void button18_Click(object sender, EventArgs e) {
+        private void butWipeCancel_Click(object sender, EventArgs e) {
             cancelRequested = true;
         }
 
@@ -907,7 +904,7 @@ namespace UsbCrypt
         }
 
 
-        private void radioButton4_CheckedChanged(object sender, EventArgs e) {
+        private void radioPath_CheckedChanged(object sender, EventArgs e) {
             //引数で渡ってきた値と宣言したRadioButton型変数を比較して処理をしているだけ
             RadioButton rb = (RadioButton)sender;
             TextBox t = new TextBox();
@@ -1142,7 +1139,7 @@ namespace UsbCrypt
             butGeneralClose.TabIndex = 17;
             butGeneralClose.Text = "閉じる";
             butGeneralClose.UseVisualStyleBackColor = true;
-            butGeneralClose.Click += new System.EventHandler(butTreeClose_Click);
+            butGeneralClose.Click += new System.EventHandler(butGeneralClose_Click);
             // 
             // groupBox1
             // 
@@ -1299,7 +1296,7 @@ namespace UsbCrypt
             butWatchClose.TabIndex = 8;
             butWatchClose.Text = "閉じる";
             butWatchClose.UseVisualStyleBackColor = true;
-            butWatchClose.Click += new System.EventHandler(fomAutoChange);
+            butWatchClose.Click += new System.EventHandler(butAutoFolderClick);
             // 
             // button6
             // 
@@ -1328,7 +1325,7 @@ namespace UsbCrypt
             butWatchFolderSelect.TabIndex = 5;
             butWatchFolderSelect.Text = "....";
             butWatchFolderSelect.UseVisualStyleBackColor = true;
-            butWatchFolderSelect.Click += new System.EventHandler(button5_Click);
+            butWatchFolderSelect.Click += new System.EventHandler(butWatchFolderSelect_Click);
             // 
             // label5
             // 
@@ -1365,7 +1362,7 @@ namespace UsbCrypt
             listWatchFolder.Name = "listBox1";
             listWatchFolder.Size = new System.Drawing.Size(329, 136);
             listWatchFolder.TabIndex = 0;
-            listWatchFolder.Click += new System.EventHandler(listBox1_Click);
+            listWatchFolder.Click += new System.EventHandler(listWatchFolder_Click);
             // 
             // tabPage3
             // 
@@ -1395,7 +1392,7 @@ namespace UsbCrypt
             butAutoFolderClose.TabIndex = 14;
             butAutoFolderClose.Text = "閉じる";
             butAutoFolderClose.UseVisualStyleBackColor = true;
-            butAutoFolderClose.Click += new System.EventHandler(fomAutoChange);
+            butAutoFolderClose.Click += new System.EventHandler(butAutoFolderClick);
             // 
             // butAutoFolderSave
             // 
@@ -1405,7 +1402,7 @@ namespace UsbCrypt
             butAutoFolderSave.TabIndex = 13;
             butAutoFolderSave.Text = "追加して保存";
             butAutoFolderSave.UseVisualStyleBackColor = true;
-            butAutoFolderSave.Click += new System.EventHandler(fomAutoChange);
+            butAutoFolderSave.Click += new System.EventHandler(butAutoFolderClick);
             // 
             // butAutoDelete
             // 
@@ -1415,7 +1412,7 @@ namespace UsbCrypt
             butAutoDelete.TabIndex = 12;
             butAutoDelete.Text = "削除して保存";
             butAutoDelete.UseVisualStyleBackColor = true;
-            butAutoDelete.Click += new System.EventHandler(fomAutoChange);
+            butAutoDelete.Click += new System.EventHandler(butAutoFolderClick);
             // 
             // label13
             // 
@@ -1434,7 +1431,7 @@ namespace UsbCrypt
             butAutoFolderSelect.TabIndex = 10;
             butAutoFolderSelect.Text = "....";
             butAutoFolderSelect.UseVisualStyleBackColor = true;
-            butAutoFolderSelect.Click += new System.EventHandler(fomAutoChange);
+            butAutoFolderSelect.Click += new System.EventHandler(butAutoFolderClick);
             // 
             // label14
             // 
@@ -1490,7 +1487,7 @@ namespace UsbCrypt
             radioImageRelative.TabIndex = 18;
             radioImageRelative.Text = "相対パス";
             radioImageRelative.UseVisualStyleBackColor = true;
-            radioImageRelative.CheckedChanged += new System.EventHandler(radioButton4_CheckedChanged);
+            radioImageRelative.CheckedChanged += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // radioButton3
             // 
@@ -1501,7 +1498,7 @@ namespace UsbCrypt
             radioImageAbsolute.TabIndex = 17;
             radioImageAbsolute.Text = "絶対パス";
             radioImageAbsolute.UseVisualStyleBackColor = true;
-            radioImageAbsolute.Click += new System.EventHandler(radioButton4_CheckedChanged);
+            radioImageAbsolute.Click += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // butImageDelete
             // 
@@ -1659,7 +1656,7 @@ namespace UsbCrypt
             checkMyDocument.TabIndex = 1;
             checkMyDocument.Text = "左ツリーにマイドキュメントを表示する";
             checkMyDocument.UseVisualStyleBackColor = true;
-            checkMyDocument.CheckedChanged += new System.EventHandler(CheChanged_Click);
+            checkMyDocument.CheckedChanged += new System.EventHandler(checkTree_CheckedChanged);
             // 
             // checkDeskTop
             // 
@@ -1672,7 +1669,7 @@ namespace UsbCrypt
             checkDeskTop.TabIndex = 0;
             checkDeskTop.Text = "左ツリーにデスクトップを表示する";
             checkDeskTop.UseVisualStyleBackColor = true;
-            checkDeskTop.CheckedChanged += new System.EventHandler(CheChanged_Click);
+            checkDeskTop.CheckedChanged += new System.EventHandler(checkTree_CheckedChanged);
             // 
             // tabPage6
             // 
@@ -1698,7 +1695,7 @@ namespace UsbCrypt
             tabUsb.TabIndex = 5;
             tabUsb.Text = "USB";
             tabUsb.UseVisualStyleBackColor = true;
-            tabUsb.Click += new System.EventHandler(groupBox3_Enter);
+            tabUsb.Click += new System.EventHandler(tabUsb_Click);
             tabUsb.Enter += new System.EventHandler(UsbFileSet_Click);
             // 
             // button21
@@ -1750,7 +1747,7 @@ namespace UsbCrypt
             butWipeCancel.TabIndex = 10;
             butWipeCancel.Text = "中断";
             butWipeCancel.UseVisualStyleBackColor = true;
-            butWipeCancel.Click += new System.EventHandler(button18_Click);
+            butWipeCancel.Click += new System.EventHandler(butWipeCancel_Click);
             // 
             // progressBar1
             // 
@@ -1769,7 +1766,7 @@ namespace UsbCrypt
             butWipe.TabIndex = 8;
             butWipe.Text = "空いている部分の完全消去";
             butWipe.UseVisualStyleBackColor = true;
-            butWipe.Click += new System.EventHandler(button17_Click);
+            butWipe.Click += new System.EventHandler(butWipe_Click);
             // 
             // lblNonUse
             // 
@@ -1782,7 +1779,7 @@ namespace UsbCrypt
             lblNonUse.TabIndex = 7;
             lblNonUse.Text = "0";
             lblNonUse.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            lblNonUse.Click += new System.EventHandler(label22_Click);
+            lblNonUse.Click += new System.EventHandler(lblNonUse_Click);
             // 
             // lblAveByte
             // 
@@ -2116,7 +2113,7 @@ namespace UsbCrypt
             radioAutoAbsolute.TabStop = true;
             radioAutoAbsolute.Text = "絶対パス";
             radioAutoAbsolute.UseVisualStyleBackColor = true;
-            radioAutoAbsolute.Click += new System.EventHandler(radioButton4_CheckedChanged);
+            radioAutoAbsolute.Click += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // radioButton6
             // 
@@ -2128,7 +2125,7 @@ namespace UsbCrypt
             radioAutoRelative.TabStop = true;
             radioAutoRelative.Text = "相対パス";
             radioAutoRelative.UseVisualStyleBackColor = true;
-            radioAutoRelative.CheckedChanged += new System.EventHandler(radioButton4_CheckedChanged);
+            radioAutoRelative.CheckedChanged += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // radioButton7
             // 
@@ -2140,7 +2137,7 @@ namespace UsbCrypt
             radioWatchAbsolute.TabStop = true;
             radioWatchAbsolute.Text = "絶対パス";
             radioWatchAbsolute.UseVisualStyleBackColor = true;
-            radioWatchAbsolute.Click += new System.EventHandler(radioButton4_CheckedChanged);
+            radioWatchAbsolute.Click += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // radioButton8
             // 
@@ -2152,7 +2149,7 @@ namespace UsbCrypt
             radioWatchRelative.TabStop = true;
             radioWatchRelative.Text = "相対パス";
             radioWatchRelative.UseVisualStyleBackColor = true;
-            radioWatchRelative.CheckedChanged += new System.EventHandler(radioButton4_CheckedChanged);
+            radioWatchRelative.CheckedChanged += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // radioButton9
             // 
@@ -2163,7 +2160,7 @@ namespace UsbCrypt
             radioTreeAbsolute.TabIndex = 20;
             radioTreeAbsolute.Text = "絶対パス";
             radioTreeAbsolute.UseVisualStyleBackColor = true;
-            radioTreeAbsolute.Click += new System.EventHandler(radioButton4_CheckedChanged);
+            radioTreeAbsolute.Click += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // radioButton10
             // 
@@ -2174,7 +2171,7 @@ namespace UsbCrypt
             radioTreeRelative.TabIndex = 19;
             radioTreeRelative.Text = "相対パス";
             radioTreeRelative.UseVisualStyleBackColor = true;
-            radioTreeRelative.Click += new System.EventHandler(radioButton4_CheckedChanged);
+            radioTreeRelative.Click += new System.EventHandler(radioPath_CheckedChanged);
             // 
             // FomSet
             // 
@@ -2186,7 +2183,7 @@ namespace UsbCrypt
             Name = "FomSet";
             Text = "USBCript_Setting ";
             TopMost = true;
-            Load += new System.EventHandler(AccountKeySet_Load);
+            Load += new System.EventHandler(SettingsForm_Load);
             tabControl.ResumeLayout(false);
             tabGeneral.ResumeLayout(false);
             tabGeneral.PerformLayout();
