@@ -28,23 +28,21 @@ namespace UsbCrypt
             // "label25" and the notice box may stay empty.
             try
             {
-                Assembly assembly = Assembly.GetExecutingAssembly();
-                AssemblyName assemblyName = assembly.GetName();
-                lblVer.Text = assemblyName.Version.ToString();
+                lblVer.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 // The lines are joined with "\r\n" because a multiline TextBox breaks lines only
                 // on CRLF.
-                string th = "このソフトウェアーの著作権はigotenが所持しています。" + "\r\n";
-                th += "個人使用、商用など用途は問いません。" + "\r\n";
-                th += "基本的には再配布も可能でですが、一報を下さい。" + "\r\n";
-                th += "ただし第3者のいかなる改造も認めません。";
+                string notice = "このソフトウェアーの著作権はigotenが所持しています。" + "\r\n";
+                notice += "個人使用、商用など用途は問いません。" + "\r\n";
+                notice += "基本的には再配布も可能でですが、一報を下さい。" + "\r\n";
+                notice += "ただし第3者のいかなる改造も認めません。";
 
-                txtNotice.Text = th;
+                txtNotice.Text = notice;
             }
             catch
             { }
         }
 
-        private void btnClose_Click(object obj, EventArgs ea)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             // Disposing the form also closes it, so this instance cannot be shown again
             // afterwards.
