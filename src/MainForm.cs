@@ -2028,7 +2028,7 @@ namespace UsbCrypt
 
         #region 再帰コール
         //再帰コール
-        private void addTreeRc(TreeNode node, string strPath, bool flg, int iCount)
+        private void addTreeRc(TreeNode node, string strPath, bool includeFiles, int depth)
         {
             DirectoryInfo di = new DirectoryInfo(strPath);
             DirectoryInfo[] subdi = di.GetDirectories();
@@ -2060,15 +2060,15 @@ namespace UsbCrypt
                             return;
                         }
                     }
-                    if (iCount < 2)
+                    if (depth < 2)
                     {
                         //再帰コール
-                        addTreeRc(tn, drct.FullName, flg, iCount + 1);
+                        addTreeRc(tn, drct.FullName, includeFiles, depth + 1);
                     }
                 }
             }
 
-            if (flg)
+            if (includeFiles)
             {
                 //ファイル追加
                 FileInfo[] subfi = di.GetFiles();
