@@ -1803,7 +1803,7 @@ namespace UsbCrypt
             timer2.Enabled = true;
             if (Directory.Exists(folder))
             {
-                folderWatcher.Path = folder;
+                folderWatcher.Path = Path.GetFullPath(folder);
             }
             try
             {

@@ -128,7 +128,8 @@ namespace UsbCrypt.Tests
             using (Harness h = new Harness())
             {
                 h.Start();
-                string folder = h.MakeFolder("watched", "a.txt");
+                h.MakeFolder("watched", "a.txt");
+                string folder = h.Root + "\\watched";     //the left tree joins a folder to its parent with '\'
                 TreeView files = (TreeView)Harness.Get(h.Main, "Trv1");
                 TreeNode encrypted = EncryptInPlace(h, folder);
                 Assert.EndsWith(".crpn", encrypted.Text);
